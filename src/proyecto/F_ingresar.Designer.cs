@@ -99,7 +99,7 @@ namespace proyecto
                 cont++;
                 LimpiarDatos();
             }
-            else
+            else if (!valoresAgregados())
             {
                 MessageBox.Show(Res.msjllenarCasilla, Res.msjError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
