@@ -66,6 +66,7 @@ namespace proyecto
             this.CB_meses.Name = "CB_meses";
             this.CB_meses.Size = new System.Drawing.Size(301, 29);
             this.CB_meses.TabIndex = 23;
+            this.CB_meses.SelectedIndexChanged += new System.EventHandler(this.CB_meses_SelectedIndexChanged);
             // 
             // TB_interes
             // 

@@ -10,8 +10,7 @@ namespace proyecto
         CS_informacion informacion;
         DLL_grafica.UC_grafica graficador = new DLL_grafica.UC_grafica();
         /// <summary>
-        /// Each form starts at zero and is closed after one update, so the chart is always given
-        /// index 0 from here.
+        /// Index of the card's bar in the chart, taken from the card's number.
         /// </summary>
         int cont = 0;
         public F_actualizar()
@@ -42,6 +41,7 @@ namespace proyecto
             informacion = csInf;
             ucInf = j;
             graficador = grafica;
+            cont = int.Parse(j.Controls["GB_informacion"].Controls["LB_numero"].Text) - 1;
             //Mostrar los datos en los TextBox
             CB_activar.Checked = csInf.Che;
             TB_nombre.Text = csInf.Nom;
@@ -53,6 +53,7 @@ namespace proyecto
         }
         private void actualizacionDatos()
         {
+            valorMensual();
             informacion.Nom = TB_nombre.Text;
             informacion.Ced = int.Parse(TB_cedula.Text);
             informacion.Val = double.Parse(TB_valor.Text);
@@ -60,10 +61,6 @@ namespace proyecto
             informacion.Inte = double.Parse(TB_interes.Text);
             informacion.CuMen = double.Parse(TB_valMen.Text);
             informacion.Che = CB_activar.Checked;
-
-            // Runs after the fields are stored, so CuMen keeps the payment text as it stood before
-            // this recomputation.
-            valorMensual();
         }
 
         private void BT_actualizar_Click(object sender, EventArgs e)
