@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using System.IO;
+using Proyecto.Repositories;
 using Font = iTextSharp.text.Font;
 
 namespace Proyecto.Controllers
@@ -24,10 +25,7 @@ namespace Proyecto.Controllers
         /// </summary>
         public ActionResult Index(string IdPlanHidden)
         {
-            // EPPlus requires the license context to be set before any ExcelPackage is created, or
-            // it throws when the package is built.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
-            var settings = MongoClientSettings.FromConnectionString("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var settings = MongoClientSettings.FromConnectionString(MongoDBRepository.Config.ConnectionString);
             var client = new MongoClient(settings);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Plan");
@@ -159,7 +157,7 @@ namespace Proyecto.Controllers
         /// </summary>
         public ActionResult Reporte()
         {
-            var settings = MongoClientSettings.FromConnectionString("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var settings = MongoClientSettings.FromConnectionString(MongoDBRepository.Config.ConnectionString);
             var client = new MongoClient(settings);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Plan");
@@ -185,7 +183,7 @@ namespace Proyecto.Controllers
         /// </summary>
         public ActionResult Reporte2()
         {
-            var settings = MongoClientSettings.FromConnectionString("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var settings = MongoClientSettings.FromConnectionString(MongoDBRepository.Config.ConnectionString);
             var client = new MongoClient(settings);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Seguimientos");
@@ -213,7 +211,7 @@ namespace Proyecto.Controllers
         /// </summary>
         public ActionResult Index2(string IdPlanHidden)
         {
-            var stringConexion = "mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority";
+            var stringConexion = MongoDBRepository.Config.ConnectionString;
             var clienteMongo = new MongoClient(stringConexion);
             var mi_db = clienteMongo.GetDatabase("Tesis");
             var miColeccion = mi_db.GetCollection<BsonDocument>("Seguimientos");
@@ -402,7 +400,7 @@ namespace Proyecto.Controllers
         document.Open();
 
             // Crear el analizador HTML
-            using (var parser = new iTextSharp.text.html.simpleparser.HTMLWorker(document))
+            using (var parser = new iTextSharp.text.html.simpleparser.HtmlWorker(document))
             {
                 // Procesar el contenido HTML y escribir en el archivo PDF
                 parser.Parse(new StringReader(htmlContent));

@@ -1,4 +1,3 @@
-using AspNetCore.Identity.MongoDbCore.Models;
 using MongoDB.Bson.Serialization.Attributes;
 using MongoDB.Bson;
 

@@ -1,0 +1,6 @@
+namespace Proyecto.Repositories
+{
+    public interface IUsuariosCollection
+    {
+    }
+}
