@@ -14,6 +14,19 @@ using Microsoft.AspNetCore.Authentication.Cookies;
 
 namespace Proyecto.Controllers
 {
+    public class HomeController : Controller
+    {
+        public IActionResult Index()
+        {
+            return View();
+        }
+
+        public IActionResult Error()
+        {
+            return View(new ErrorViewModel { RequestId = HttpContext.TraceIdentifier });
+        }
+    }
+
     public class MiObjeto
     {
         public string Factor { get; set; }

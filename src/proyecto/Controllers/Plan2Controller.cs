@@ -54,7 +54,7 @@ namespace Proyecto.Controllers
         public ActionResult Create()
         {
             //MongoDB
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("LineamientosF");
             var filter = Builders<BsonDocument>.Filter.Empty;
@@ -77,7 +77,7 @@ namespace Proyecto.Controllers
         public ActionResult Create2(string id)
         {
             //MongoDB
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("FactoresF");
             var filter = Builders<BsonDocument>.Filter.Eq("LineamientoId", ObjectId.Parse(id));
@@ -100,7 +100,7 @@ namespace Proyecto.Controllers
         public ActionResult Create3(string id)
         {
             //MongoDB
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("CaracteristicasF");
             var filter = Builders<BsonDocument>.Filter.Eq("FactorId", ObjectId.Parse(id));
@@ -205,7 +205,7 @@ namespace Proyecto.Controllers
         // GET: Plan2Controller/Edit/5
         public ActionResult Edit(string id)
         {
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
 
             var collection2 = database.GetCollection<BsonDocument>("GradoC");
@@ -239,7 +239,7 @@ namespace Proyecto.Controllers
             try
             {
                 string idSeleccionado = (string)TempData["idSeleccionado"];
-                var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+                var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
                 var database = client.GetDatabase("Tesis");
                 var collectionPlan2 = database.GetCollection<BsonDocument>("Plan2");
                 var filter = Builders<BsonDocument>.Filter.Eq("_id", ObjectId.Parse(id));

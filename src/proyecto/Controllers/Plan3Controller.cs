@@ -31,7 +31,7 @@ namespace Proyecto.Controllers
             string valorDespuesDeUltimoSlash = fullURL.Substring(fullURL.LastIndexOf("/") + 1);
             ViewBag.ValorDespuesDeUltimoSlash = valorDespuesDeUltimoSlash;
 
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Plan3");
             var documents = collection.Find(new BsonDocument()).ToList();
@@ -97,7 +97,7 @@ namespace Proyecto.Controllers
             string valorDespuesDeUltimoSlash = fullURL.Substring(fullURL.LastIndexOf("/") + 1);
             ViewBag.ValorDespuesDeUltimoSlash = valorDespuesDeUltimoSlash;
 
-            var client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Plan3");
             var documents = collection.Find(new BsonDocument()).ToList();

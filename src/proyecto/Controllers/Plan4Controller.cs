@@ -46,7 +46,7 @@ namespace Proyecto.Controllers
         {
             //Contacto de indicador
 
-            MongoClient dbClient = new MongoClient("mongodb+srv://<username>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            MongoClient dbClient = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database2 = dbClient.GetDatabase("Tesis");
             var col1 = database2.GetCollection<BsonDocument>("TIndicador");
             List<BsonDocument> documents1 = col1.Find(Builders<BsonDocument>.Filter.Empty).ToList();
@@ -139,7 +139,7 @@ namespace Proyecto.Controllers
 
             //Contacto de indicador
 
-            MongoClient dbClient = new MongoClient("mongodb+srv://<username>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            MongoClient dbClient = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var database2 = dbClient.GetDatabase("Tesis");
             var col1 = database2.GetCollection<BsonDocument>("TIndicador");
             List<BsonDocument> documents1 = col1.Find(Builders<BsonDocument>.Filter.Empty).ToList();

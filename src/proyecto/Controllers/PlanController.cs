@@ -107,7 +107,7 @@ namespace Proyecto.Controllers
             ///responsables
 
 
-            var client = new MongoClient("mongodb+srv://lanrador:<password>@lanrador.mongodb.example/?retryWrites=true&w=majority");
+            var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
             var db = client.GetDatabase("Tesis");
             var collection2 = db.GetCollection<BsonDocument>("Responsable");
 

@@ -48,7 +48,7 @@ namespace Proyecto.Controllers
         public ActionResult Create(string id)
         {
             TempData["idSeleccionado"] = id;
-            MongoClient cliente = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            MongoClient cliente = new MongoClient(MongoDBRepository.Config.ConnectionString);
             IMongoDatabase db = cliente.GetDatabase("Tesis");
             IMongoCollection<BsonDocument> coleccion = db.GetCollection<BsonDocument>("Plan4");
             FilterDefinition<BsonDocument> filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(id));

@@ -35,7 +35,7 @@ namespace Proyecto.Controllers
         // GET: SeguimientoController/Create
         public ActionResult Create()
         {
-            MongoClient cliente = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            MongoClient cliente = new MongoClient(MongoDBRepository.Config.ConnectionString);
             IMongoDatabase db = cliente.GetDatabase("Tesis");
             IMongoCollection<BsonDocument> coleccion = db.GetCollection<BsonDocument>("Plan");
 

@@ -1,4 +1,5 @@
 using MongoDB.Driver;
+using Proyecto.Settings;
 
 namespace Proyecto.Repositories
 {
@@ -6,13 +7,17 @@ namespace Proyecto.Repositories
     {
         public MongoClient client;
         public IMongoDatabase db;
+        /// <summary>
+        /// The appsettings.json section MongoDbConfig, read at start by Program.cs.
+        /// </summary>
+        public static MongoDbConfig Config;
 
         /// <summary>
         /// Every repository instance builds its own client to the "Tesis" database.
         /// </summary>
         public MongoDBRepository()
         {
-            client = new MongoClient("mongodb+srv://<user>:<password>@cluster0.example/?retryWrites=true&w=majority");
+            client = new MongoClient(Config.ConnectionString);
             db = client.GetDatabase("Tesis");
         }
     }
