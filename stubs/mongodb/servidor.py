@@ -1,0 +1,81 @@
+"""Stand-in for a MongoDB server (none can be had here), for the web app and its tests.
+
+Debian's python3-mockupdb speaks the wire protocol; python3-mongomock does the real storage and
+queries, in memory. It serves only the commands the app's MongoDB.Driver sends.
+Usage: /usr/bin/python3 servidor.py [port]   (default 27017, on 127.0.0.1)
+"""
+import sys
+import time
+from datetime import datetime
+
+import mockupdb
+import mongomock
+
+datos = mongomock.MongoClient()
+
+
+def hello(request):
+    return request.reply(ismaster=True, isWritablePrimary=True, helloOk=True, minWireVersion=0,
+                         maxWireVersion=17, connectionId=1, maxBsonObjectSize=16777216,
+                         maxMessageSizeBytes=48000000, maxWriteBatchSize=100000,
+                         localTime=datetime.utcnow())
+
+
+def cursor(request, ns, docs):
+    return request.reply(cursor={'id': 0, 'ns': ns, 'firstBatch': list(docs)})
+
+
+def comando(request):
+    doc = request.doc
+    nombre = next(iter(doc)).lower()
+    if nombre in ('ismaster', 'hello'):
+        return hello(request)
+    base = datos[doc.get('$db', 'admin')]
+    coleccion = base[doc[next(iter(doc))]] if isinstance(doc[next(iter(doc))], str) else None
+    ns = '%s.%s' % (base.name, coleccion.name if coleccion is not None else '')
+    if nombre == 'find':
+        orden = list(doc.get('sort', {}).items()) or None
+        resultado = coleccion.find(doc.get('filter', {}), doc.get('projection'), sort=orden,
+                                   limit=abs(doc.get('limit', 0)), skip=doc.get('skip', 0))
+        return cursor(request, ns, resultado)
+    if nombre == 'insert':
+        documentos = doc['documents']
+        coleccion.insert_many(documentos)
+        return request.reply(n=len(documentos))
+    if nombre == 'update':
+        n = modificados = 0
+        for u in doc['updates']:
+            cambio, varios = u['u'], u.get('multi', False)
+            if next(iter(cambio), '').startswith('$'):
+                r = (coleccion.update_many if varios else coleccion.update_one)(u['q'], cambio, upsert=u.get('upsert', False))
+            else:
+                r = coleccion.replace_one(u['q'], cambio, upsert=u.get('upsert', False))
+            n += r.matched_count
+            modificados += r.modified_count
+        return request.reply(n=n, nModified=modificados)
+    if nombre == 'delete':
+        n = 0
+        for d in doc['deletes']:
+            n += (coleccion.delete_one if d.get('limit') == 1 else coleccion.delete_many)(d['q']).deleted_count
+        return request.reply(n=n)
+    if nombre == 'aggregate':
+        return cursor(request, ns, coleccion.aggregate(doc['pipeline']))
+    if nombre in ('ping', 'endsessions', 'killcursors', 'buildinfo'):
+        return request.reply()
+    return request.reply(ok=0, code=59, errmsg='no such command: ' + nombre)
+
+
+def responder(request):
+    try:
+        return comando(request)
+    except Exception as error:
+        return request.reply(ok=0, code=8, errmsg=repr(error))
+
+
+servidor = mockupdb.MockupDB(port=int(sys.argv[1]) if len(sys.argv) > 1 else 27017)
+servidor._address = ('127.0.0.1', servidor._address[1])
+servidor.autoresponds(responder)
+servidor.run()
+print('MongoDB stand-in on', servidor.address_string, flush=True)
+while True:
+    time.sleep(3600)
