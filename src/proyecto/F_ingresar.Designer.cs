@@ -110,6 +110,7 @@ namespace proyecto
                 TB_nombre.Clear();
                 TB_cedula.Clear();
                 TB_valor.Clear();
+                CB_meses.SelectedIndex = -1;
                 CB_meses.Text = "";
                 TB_interes.Clear();
         }
