@@ -27,6 +27,7 @@ namespace DLL_grafica
             this.BT_etiqueta.Click += new EventHandler(this.BT_etiqueta_Click);
             this.BackColor = Color.White;
             this.DoubleBuffered = true;
+            this.Dock = DockStyle.Fill;
             this.Name = "UC_grafica";
             this.Size = new Size(560, 505);
             this.Controls.Add(this.BT_etiqueta);
