@@ -374,7 +374,7 @@ namespace Proyecto.Controllers
                 </head>
                 <body>
                     <div class=""container"">
-                        <img src=""../proyecto/wwwroot/img/logo2.png"" alt=""Mi logo"" width=""350"" style=""text-align: center;"">
+                        <img src=""{Path.GetFullPath("../proyecto/wwwroot/img/logo2.png", HttpContext.RequestServices.GetRequiredService<IWebHostEnvironment>().ContentRootPath)}"" alt=""Mi logo"" width=""350"" style=""text-align: center;"">
                         <h1 style=""color: #FF1500;"">______________________________________</h1>
                         <h2><strong>Evaluación de seguimiento plan de mejoramiento</strong></h2>
 
