@@ -170,9 +170,15 @@ namespace Proyecto.Controllers
         {
             try
             {
-
-
-                return RedirectToAction(nameof(Index));
+                Seguimiento2 seguimiento2 = db.GetSeguimiento2ById(id);
+                seguimiento2.EstadoEjecucion = collection["EstadoEjecucion"];
+                seguimiento2.PorcentajeMeta = double.Parse(collection["PorcentajeMeta"]);
+                seguimiento2.Porcentaje = double.Parse(collection["Porcentaje"]);
+                seguimiento2.AvanceMeta = double.Parse(collection["AvanceMeta"]);
+                seguimiento2.Evidencia = collection["Evidencia"];
+                seguimiento2.Observaciones = collection["Observaciones"];
+                db.UpdateSeguimiento2(seguimiento2);
+                return RedirectToAction(nameof(Index), new { id = seguimiento2.Plan3Id.ToString() });
             }
             catch
             {

@@ -96,8 +96,9 @@ namespace Proyecto.Controllers
         {
             try
             {
-
-
+                Seguimiento seguimiento = db.GetSeguimientoById(id);
+                seguimiento.FechaS = DateTime.Parse(collection["FechaS"]);
+                db.UpdateSeguimiento(seguimiento);
                 return RedirectToAction(nameof(Index));
             }
             catch
