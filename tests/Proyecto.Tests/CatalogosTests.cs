@@ -1,0 +1,76 @@
+namespace Proyecto.Tests
+{
+    public class CatalogosTests : IClassFixture<Web>
+    {
+        private readonly HttpClient cliente;
+
+        public CatalogosTests(Web web) => cliente = web.Cliente();
+
+        // The id that the row holding texto links under ruta.
+        private static string IdDe(string pagina, string texto, string ruta) =>
+            Web.Ids(pagina.Substring(pagina.IndexOf(texto)), ruta)[0];
+
+        [Theory]
+        [InlineData("GradoC", "IdGradoC,Name")]
+        [InlineData("Prioridad", "IdPrioridad,Name")]
+        [InlineData("Periodicidad", "IdPeriodicidad,Name")]
+        [InlineData("Responsable", "Codigo,Name,Surname,Email")]
+        [InlineData("SiglasP", "IdSiglasP,Sigla,NamePrograma")]
+        [InlineData("TIndicador", "IdTIndicador,Name")]
+        [InlineData("LineamientoF", "Name,Description")]
+        public async Task EntryIsCreatedShownEditedAndDeleted(string catalogo, string nombres)
+        {
+            var campos = nombres.Split(',');
+            var u = Guid.NewGuid().ToString();
+            var alta = await Web.Get(cliente, $"/{catalogo}/Create");
+            Assert.All(campos, c => Assert.Contains($"name=\"{c}\"", alta));
+
+            await Web.Post(cliente, $"/{catalogo}/Create", campos.Select(c => (c, $"{c}-{u}")).ToArray());
+            var lista = await Web.Esperar(cliente, $"/{catalogo}", p => p.Contains($"{campos[0]}-{u}"));
+            var id = IdDe(lista, $"{campos[0]}-{u}", $"/{catalogo}/Edit/");
+            var detalles = await Web.Get(cliente, $"/{catalogo}/Details/{id}");
+            Assert.All(campos, c => Assert.Contains($"{c}-{u}", detalles));
+            var edicion = await Web.Get(cliente, $"/{catalogo}/Edit/{id}");
+            Assert.All(campos, c => Assert.Contains($"value=\"{c}-{u}\"", edicion));
+
+            await Web.Post(cliente, $"/{catalogo}/Edit/{id}", campos.Select(c => (c, $"{c}-{u}-2")).ToArray());
+            lista = await Web.Esperar(cliente, $"/{catalogo}", p => p.Contains($"{campos[^1]}-{u}-2"));
+            Assert.All(campos, c => Assert.Contains($"{c}-{u}-2", lista));
+
+            await Web.Post(cliente, $"/{catalogo}/Delete/{id}");
+            lista = await Web.Esperar(cliente, $"/{catalogo}", p => !p.Contains(u));
+            Assert.DoesNotContain(u, lista);
+        }
+
+        private async Task<string> Hijo(string controlador, string padre, string nombre, string rutaHijo)
+        {
+            await Web.Get(cliente, $"/{controlador}/Index/{padre}");
+            await Web.Post(cliente, $"/{controlador}/Create/{padre}", ("Name", nombre), ("Description", "d"));
+            var lista = await Web.Esperar(cliente, $"/{controlador}/Index/{padre}", p => p.Contains(nombre));
+            return IdDe(lista, nombre, rutaHijo);
+        }
+
+        [Fact]
+        public async Task FactorsAndCharacteristicsAreListedUnderTheirParentOnly()
+        {
+            var u = Guid.NewGuid().ToString();
+            await Web.Post(cliente, "/LineamientoF/Create", ("Name", "A" + u), ("Description", "d"));
+            await Web.Post(cliente, "/LineamientoF/Create", ("Name", "B" + u), ("Description", "d"));
+            var lineamientos = await Web.Esperar(cliente, "/LineamientoF", p => p.Contains("A" + u) && p.Contains("B" + u));
+            var a = IdDe(lineamientos, "A" + u, "/FactorF/Index/");
+            var b = IdDe(lineamientos, "B" + u, "/FactorF/Index/");
+
+            var fa = await Hijo("FactorF", a, "FA" + u, "/CaracteristicaF/Index/");
+            var fb = await Hijo("FactorF", b, "FB" + u, "/CaracteristicaF/Index/");
+            Assert.DoesNotContain("FA" + u, await Web.Get(cliente, $"/FactorF/Index/{b}"));
+
+            // An edit keeps the factor under the lineamiento whose list it was opened from.
+            await Web.Get(cliente, $"/FactorF/Index/{a}");
+            await Web.Post(cliente, $"/FactorF/Edit/{fa}", ("Name", "FA2" + u), ("Description", "d"));
+            Assert.Contains("FA2" + u, await Web.Esperar(cliente, $"/FactorF/Index/{a}", p => p.Contains("FA2" + u)));
+
+            await Hijo("CaracteristicaF", fa, "CA" + u, "/CaracteristicaF/Edit/");
+            Assert.DoesNotContain("CA" + u, await Web.Get(cliente, $"/CaracteristicaF/Index/{fb}"));
+        }
+    }
+}
