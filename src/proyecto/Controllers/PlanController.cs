@@ -208,6 +208,17 @@ namespace Proyecto.Controllers
         {
             try
             {
+                var model = new Plan
+                {
+                    Id = new ObjectId(id),
+                    IdPlan = collection["IdPlan"],
+                    IdAutoevaluacion = collection["IdAutoevaluacion"],
+                    PeriodoI = collection["PeriodoI"],
+                    PeriodoF = collection["PeriodoF"],
+                    Responsables = collection["Responsables"],
+                };
+                db.UpdatePlan(model);
+
                 return RedirectToAction("Index");
             }
             catch
