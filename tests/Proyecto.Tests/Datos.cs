@@ -1,0 +1,73 @@
+namespace Proyecto.Tests
+{
+    // Builds the plan chain through the app's own screens and gives back the new ids.
+    // The controllers keep the current id in TempData["idSeleccionado"], set by each list: every
+    // helper opens the parent list right before posting to its form.
+    public static partial class Datos
+    {
+        public static string Unico(string prefijo) => prefijo + " " + Guid.NewGuid().ToString("N");
+
+        // The id that the table row showing texto links under ruta, e.g. "/Plan2/Index/".
+        public static string IdEnFila(string pagina, string texto, string ruta) =>
+            Web.Ids(pagina.Split("<tr").First(f => f.Contains(texto)), ruta).First();
+
+        // A plan with a unique IdAutoevaluacion; institucional ticks the PM-I-... id format.
+        public static async Task<string> Plan(HttpClient c, string autoevaluacion, string sigla = "SIS",
+            string periodoI = "2024-1", string periodoF = "2025-2", bool institucional = false)
+        {
+            var campos = new List<(string, string)> { ("Responsables", "Responsable"), ("SiglasP", sigla),
+                ("IdAutoevaluacion", autoevaluacion), ("PeriodoI", periodoI), ("PeriodoF", periodoF) };
+            if (institucional)
+                campos.Add(("OpcionSeleccionada", "1"));
+            await Web.Post(c, "/Plan/Create", campos.ToArray());
+            return IdEnFila(await Web.Esperar(c, "/Plan", p => p.Contains(autoevaluacion)), autoevaluacion, "/Plan2/Index/");
+        }
+
+        // An objective under the plan, through the three steps of the wizard, with a new lineamiento,
+        // factor, characteristic, grado de cumplimiento and prioridad (all texts unique).
+        public static async Task<(string Id, string Lineamiento, string Factor, string Caracteristica)> Objetivo(
+            HttpClient c, string planId, string objetivo)
+        {
+            var (l, f, car, g, p) = (Unico("Lineamiento"), Unico("Factor"), Unico("Caracteristica"), Unico("Grado"), Unico("Prioridad"));
+            await Web.Post(c, "/LineamientoF/Create", ("Name", l), ("Description", l));
+            var lineamientoId = IdEnFila(await Web.Esperar(c, "/LineamientoF", x => x.Contains(l)), l, "/FactorF/Index/");
+            await Web.Get(c, "/FactorF/Index/" + lineamientoId);
+            await Web.Post(c, "/FactorF/Create/" + lineamientoId, ("Name", f), ("Description", f));
+            var factorId = IdEnFila(await Web.Esperar(c, "/FactorF/Index/" + lineamientoId, x => x.Contains(f)), f, "/CaracteristicaF/Index/");
+            await Web.Get(c, "/CaracteristicaF/Index/" + factorId);
+            await Web.Post(c, "/CaracteristicaF/Create/" + factorId, ("Name", car), ("Description", car));
+            await Web.Post(c, "/GradoC/Create", ("IdGradoC", "G"), ("Name", g));
+            await Web.Post(c, "/Prioridad/Create", ("IdPrioridad", "P"), ("Name", p));
+            await Web.Esperar(c, "/Plan2/Create3/" + factorId, x => x.Contains(car) && x.Contains(g) && x.Contains(p));
+
+            await Web.Get(c, "/Plan2/Index/" + planId);
+            await Web.Post(c, "/Plan2/Create/" + planId, ("Lineamiento", lineamientoId), ("LineamientoTexto", l));
+            await Web.Post(c, "/Plan2/Create2/" + lineamientoId, ("Factor", factorId), ("FactorTexto", f));
+            await Web.Post(c, "/Plan2/Create3/" + factorId, ("Caracteristica", car), ("GradoC", g), ("Prioridad", p), ("Objetivo", objetivo));
+            var lista = await Web.Esperar(c, "/Plan2/Index/" + planId, x => x.Contains(objetivo));
+            return (IdEnFila(lista, objetivo, "/Plan3/Index/"), l, f, car);
+        }
+
+        // A meta (Plan3) under the objective.
+        public static async Task<string> Meta(HttpClient c, string objetivoId, string nombre)
+        {
+            await Web.Get(c, "/Plan3/Index/" + objetivoId);
+            await Web.Post(c, "/Plan3/Create/" + objetivoId, ("Name", nombre), ("Description", "Descripcion de " + nombre));
+            return IdEnFila(await Web.Esperar(c, "/Plan3/Index/" + objetivoId, x => x.Contains(nombre)), nombre, "/Plan4/Index/");
+        }
+
+        // An indicator (Plan4) under the meta, with a new tipo de indicador named tipo and a new periodicidad.
+        public static async Task<string> Indicador(HttpClient c, string metaId, string indicador, string tipo = "Numero")
+        {
+            var periodicidad = Unico("Periodicidad");
+            await Web.Post(c, "/TIndicador/Create", ("IdTIndicador", "T"), ("Name", tipo));
+            await Web.Post(c, "/Periodicidad/Create", ("IdPeriodicidad", "P"), ("Name", periodicidad));
+            await Web.Esperar(c, "/Plan4/Create/" + metaId, x => x.Contains(periodicidad));
+
+            await Web.Get(c, "/Plan4/Index/" + metaId);
+            await Web.Post(c, "/Plan4/Create/" + metaId, ("TipoIndicador", tipo), ("Indicador", indicador), ("Accion", "Accion"),
+                ("TipoRecurso", "Humano"), ("Presupuesto", "1000"), ("Periodicidad", periodicidad), ("Ejecutor", "Ejecutor"), ("Lider", "Lider"));
+            return IdEnFila(await Web.Esperar(c, "/Plan4/Index/" + metaId, x => x.Contains(indicador)), indicador, "/Plan4/Details/");
+        }
+    }
+}
