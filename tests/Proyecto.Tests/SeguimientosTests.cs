@@ -1,0 +1,90 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace Proyecto.Tests
+{
+    public class SeguimientosTests : IClassFixture<Web>
+    {
+        private readonly HttpClient cliente;
+
+        public SeguimientosTests(Web web) => cliente = web.Cliente();
+
+        // A meta id nobody else uses: the follow-up entries only need it as the parent id.
+        private static string IdNuevo() => Guid.NewGuid().ToString("N")[..24];
+
+        // The row showing texto, without white space between its cells.
+        private static string Fila(string pagina, string texto) =>
+            Regex.Replace(pagina.Split("<tr").First(f => f.Contains(texto)), "\\s+", " ").Replace("> <", "><");
+
+        [Fact]
+        public async Task SeguimientoDeUnPlanSeCreaEditaYElimina()
+        {
+            var planId = await Datos.Plan(cliente, Datos.Unico("Auto"), Guid.NewGuid().ToString("N")[..8]);
+            var id = await Datos.Seguimiento(cliente, planId, "2024-05-03");
+            Assert.Contains("2024-05-03", await Web.Get(cliente, "/Seguimiento/Details/" + id));
+            Assert.Contains("/Plan2/Index2/" + planId, await Web.Get(cliente, "/Seguimiento/Index2"));
+
+            Assert.Equal(HttpStatusCode.OK, (await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "ayer"))).StatusCode);
+            await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "2024-06-07"));
+            Assert.Contains("2024-06-07", await Web.Esperar(cliente, "/Seguimiento/Details/" + id, p => p.Contains("2024-06-07")));
+
+            await Web.Post(cliente, "/Seguimiento/Delete/" + id);
+            Assert.DoesNotContain(id, await Web.Esperar(cliente, "/Seguimiento", p => !p.Contains(id)));
+        }
+
+        [Theory]
+        [InlineData("Numerador/Denominador", "3", "4", "50", "75", "100", "Meta lograda")]
+        [InlineData("Número", "1", "4", "50", "25", "50", "Meta lograda parcialmente")]
+        [InlineData("Cumplimiento de una acción", "1", "", "100", "100", "100", "Meta lograda")]
+        [InlineData("Evolución", "1", "4", "100", "25", "25", "Meta sin alcanzar")]
+        [InlineData("Otro", "2", "4", "80", "100", "100", "Meta lograda")]
+        public async Task AvanceCalculaPorcentajeAvanceYEstadoSegunElTipo(string tipo, string valor, string esperado,
+            string porcentajeMeta, string porcentaje, string avance, string estado)
+        {
+            var (metaId, indicador) = (IdNuevo(), Datos.Unico("Indicador"));
+            await Datos.Avance(cliente, metaId, indicador, tipo, valor, esperado, porcentajeMeta);
+            var fila = Fila(await Web.Get(cliente, "/Seguimiento2/Index/" + metaId), indicador);
+            Assert.Contains($"<td>{porcentaje}</td><td>{avance}</td><td>{estado}</td>", fila);
+        }
+
+        [Fact]
+        public async Task EditarAvanceGuardaYVuelveALaListaDeSuMeta()
+        {
+            var (metaId, indicador) = (IdNuevo(), Datos.Unico("Indicador"));
+            await Datos.Indicador(cliente, metaId, indicador, "Numero");
+            var formulario = await Web.Get(cliente, "/Seguimiento2/Create/" + metaId);
+            Assert.Contains($"<option value=\"{indicador}\">", formulario);
+            Assert.Contains("<option value=\"Numero\">", formulario);
+            var id = await Datos.Avance(cliente, metaId, indicador, "Número", "1", "4", "50");
+
+            var respuesta = await Web.Post(cliente, "/Seguimiento2/Edit/" + id, ("Porcentaje", "30"), ("PorcentajeMeta", "50"),
+                ("AvanceMeta", "60"), ("EstadoEjecucion", "Meta lograda parcialmente"), ("Evidencia", "Acta nueva"), ("Observaciones", "Revisado"));
+            Assert.Equal(HttpStatusCode.OK, respuesta.StatusCode);
+            Assert.Equal("/Seguimiento2/Index/" + metaId, respuesta.RequestMessage!.RequestUri!.AbsolutePath);
+
+            var detalle = Regex.Replace(await Web.Esperar(cliente, "/Seguimiento2/Details/" + id, p => p.Contains("Acta nueva")), "\\s+", "");
+            Assert.Contains("<td>30</td>", detalle);
+            Assert.Contains("Avancedelameta</th><td>60</td>", detalle);
+            Assert.Contains("<td>Revisado</td>", detalle);
+        }
+
+        [Fact]
+        public async Task ObservacionDeUnAvanceSeAgregaEditaYElimina()
+        {
+            var metaId = IdNuevo();
+            var id = await Datos.Avance(cliente, metaId, Datos.Unico("Indicador"), "Número", "1", "1");
+            Assert.Contains("/EvSeguimiento/Index/" + id, await Web.Get(cliente, "/Seguimiento2/Index2/" + metaId));
+            var (lista, antes, despues) = ("/EvSeguimiento/Index/" + id, Datos.Unico("Obs"), Datos.Unico("Obs"));
+
+            await Web.Get(cliente, lista);
+            await Web.Post(cliente, "/EvSeguimiento/Create", ("Observaciones", antes));
+            var evId = Datos.IdEnFila(await Web.Esperar(cliente, lista, p => p.Contains(antes)), antes, "/EvSeguimiento/Edit/");
+
+            await Web.Post(cliente, "/EvSeguimiento/Edit/" + evId, ("Observaciones", despues));
+            Assert.Contains(despues, await Web.Esperar(cliente, lista, p => p.Contains(despues)));
+
+            await Web.Post(cliente, "/EvSeguimiento/Delete/" + evId);
+            Assert.DoesNotContain(evId, await Web.Esperar(cliente, lista, p => !p.Contains(evId)));
+        }
+    }
+}
