@@ -14,5 +14,11 @@ namespace Proyecto.Tests
             await Web.Post(cliente, "/GradoC/Create", ("IdGradoC", "G1"), ("Name", nombre));
             Assert.Contains(nombre, await Web.Esperar(cliente, "/GradoC", p => p.Contains(nombre)));
         }
+
+        [Fact]
+        public async Task ErrorPageShowsTheRequestId()
+        {
+            Assert.Contains("Request ID", await Web.Get(cliente, "/Home/Error"));
+        }
     }
 }
