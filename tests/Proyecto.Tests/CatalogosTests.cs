@@ -6,10 +6,6 @@ namespace Proyecto.Tests
 
         public CatalogosTests(Web web) => cliente = web.Cliente();
 
-        // The id that the row holding texto links under ruta.
-        private static string IdDe(string pagina, string texto, string ruta) =>
-            Web.Ids(pagina.Substring(pagina.IndexOf(texto)), ruta)[0];
-
         [Theory]
         [InlineData("GradoC", "IdGradoC,Name")]
         [InlineData("Prioridad", "IdPrioridad,Name")]
@@ -27,7 +23,7 @@ namespace Proyecto.Tests
 
             await Web.Post(cliente, $"/{catalogo}/Create", campos.Select(c => (c, $"{c}-{u}")).ToArray());
             var lista = await Web.Esperar(cliente, $"/{catalogo}", p => p.Contains($"{campos[0]}-{u}"));
-            var id = IdDe(lista, $"{campos[0]}-{u}", $"/{catalogo}/Edit/");
+            var id = Datos.IdEnFila(lista, $"{campos[0]}-{u}", $"/{catalogo}/Edit/");
             var detalles = await Web.Get(cliente, $"/{catalogo}/Details/{id}");
             Assert.All(campos, c => Assert.Contains($"{c}-{u}", detalles));
             var edicion = await Web.Get(cliente, $"/{catalogo}/Edit/{id}");
@@ -47,7 +43,7 @@ namespace Proyecto.Tests
             await Web.Get(cliente, $"/{controlador}/Index/{padre}");
             await Web.Post(cliente, $"/{controlador}/Create/{padre}", ("Name", nombre), ("Description", "d"));
             var lista = await Web.Esperar(cliente, $"/{controlador}/Index/{padre}", p => p.Contains(nombre));
-            return IdDe(lista, nombre, rutaHijo);
+            return Datos.IdEnFila(lista, nombre, rutaHijo);
         }
 
         [Fact]
@@ -57,8 +53,8 @@ namespace Proyecto.Tests
             await Web.Post(cliente, "/LineamientoF/Create", ("Name", "A" + u), ("Description", "d"));
             await Web.Post(cliente, "/LineamientoF/Create", ("Name", "B" + u), ("Description", "d"));
             var lineamientos = await Web.Esperar(cliente, "/LineamientoF", p => p.Contains("A" + u) && p.Contains("B" + u));
-            var a = IdDe(lineamientos, "A" + u, "/FactorF/Index/");
-            var b = IdDe(lineamientos, "B" + u, "/FactorF/Index/");
+            var a = Datos.IdEnFila(lineamientos, "A" + u, "/FactorF/Index/");
+            var b = Datos.IdEnFila(lineamientos, "B" + u, "/FactorF/Index/");
 
             var fa = await Hijo("FactorF", a, "FA" + u, "/CaracteristicaF/Index/");
             var fb = await Hijo("FactorF", b, "FB" + u, "/CaracteristicaF/Index/");

@@ -7,9 +7,14 @@ namespace Proyecto.Tests
     {
         public static string Unico(string prefijo) => prefijo + " " + Guid.NewGuid().ToString("N");
 
+        // A parent id nobody else uses: the child screens only need it as the parent id.
+        public static string IdNuevo() => Guid.NewGuid().ToString("N")[..24];
+
+        // The table row showing texto.
+        public static string Fila(string pagina, string texto) => pagina.Split("<tr").First(f => f.Contains(texto));
+
         // The id that the table row showing texto links under ruta, e.g. "/Plan2/Index/".
-        public static string IdEnFila(string pagina, string texto, string ruta) =>
-            Web.Ids(pagina.Split("<tr").First(f => f.Contains(texto)), ruta).First();
+        public static string IdEnFila(string pagina, string texto, string ruta) => Web.Ids(Fila(pagina, texto), ruta).First();
 
         // A plan with a unique IdAutoevaluacion; institucional ticks the PM-I-... id format.
         public static async Task<string> Plan(HttpClient c, string autoevaluacion, string sigla = "SIS",

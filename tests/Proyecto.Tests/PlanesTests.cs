@@ -6,11 +6,6 @@ namespace Proyecto.Tests
 
         public PlanesTests(Web web) => cliente = web.Cliente();
 
-        // An objective id nobody else uses: the Plan3/Plan4 screens only need it as the parent id.
-        private static string IdNuevo() => Guid.NewGuid().ToString("N")[..24];
-
-        private static string Fila(string pagina, string texto) => pagina.Split("<tr").First(f => f.Contains(texto));
-
         [Fact]
         public async Task PlanSeCreaEnCadaFormatoDeId()
         {
@@ -18,8 +13,8 @@ namespace Proyecto.Tests
             await Datos.Plan(cliente, a, "SIS", i, f, institucional: true);
             await Datos.Plan(cliente, b, "SIS", i, f);
             var lista = await Web.Get(cliente, "/Plan");
-            Assert.Contains($"<td>PM-I-{i}-{f}</td>", Fila(lista, a));
-            Assert.Contains($"<td>PM-SIS-{i}-{f}</td>", Fila(lista, b));
+            Assert.Contains($"<td>PM-I-{i}-{f}</td>", Datos.Fila(lista, a));
+            Assert.Contains($"<td>PM-SIS-{i}-{f}</td>", Datos.Fila(lista, b));
         }
 
         [Fact]
@@ -31,7 +26,7 @@ namespace Proyecto.Tests
                 ("PeriodoI", "1"), ("PeriodoF", "2"), ("Responsables", "Otro"));
             var lista = await Web.Esperar(cliente, "/Plan", p => p.Contains(despues));
             Assert.DoesNotContain(antes, lista);
-            Assert.Equal(id, Web.Ids(Fila(lista, despues), "/Plan2/Index/").Single());
+            Assert.Equal(id, Web.Ids(Datos.Fila(lista, despues), "/Plan2/Index/").Single());
             Assert.Contains("<td>PM-X-1-2</td>", await Web.Get(cliente, "/Plan/Details/" + id));
         }
 
@@ -41,7 +36,7 @@ namespace Proyecto.Tests
             var planId = await Datos.Plan(cliente, Datos.Unico("Auto"));
             var objetivo = Datos.Unico("Objetivo");
             var o = await Datos.Objetivo(cliente, planId, objetivo);
-            var fila = Fila(await Web.Get(cliente, "/Plan2/Index/" + planId), objetivo);
+            var fila = Datos.Fila(await Web.Get(cliente, "/Plan2/Index/" + planId), objetivo);
             Assert.Contains("/Plan3/Index/" + o.Id, fila);
             Assert.Contains($"<td>{o.Lineamiento}</td>", fila);
             Assert.Contains($"<td>{o.Factor}</td>", fila);
@@ -51,18 +46,18 @@ namespace Proyecto.Tests
         [Fact]
         public async Task MetaSeCreaBajoSuObjetivo()
         {
-            var (objetivoId, nombre) = (IdNuevo(), Datos.Unico("Meta"));
+            var (objetivoId, nombre) = (Datos.IdNuevo(), Datos.Unico("Meta"));
             var id = await Datos.Meta(cliente, objetivoId, nombre);
             Assert.Contains(nombre, await Web.Get(cliente, "/Plan3/Details/" + id));
-            Assert.DoesNotContain(nombre, await Web.Get(cliente, "/Plan3/Index/" + IdNuevo()));
+            Assert.DoesNotContain(nombre, await Web.Get(cliente, "/Plan3/Index/" + Datos.IdNuevo()));
         }
 
         [Fact]
         public async Task IndicadorSeCreaBajoSuMeta()
         {
-            var (metaId, indicador) = (IdNuevo(), Datos.Unico("Indicador"));
+            var (metaId, indicador) = (Datos.IdNuevo(), Datos.Unico("Indicador"));
             var id = await Datos.Indicador(cliente, metaId, indicador);
-            var fila = Fila(await Web.Get(cliente, "/Plan4/Index2/" + metaId), indicador);
+            var fila = Datos.Fila(await Web.Get(cliente, "/Plan4/Index2/" + metaId), indicador);
             Assert.Contains("<td>Numero</td>", fila);
             Assert.Contains(indicador, await Web.Get(cliente, "/Plan4/Details/" + id));
         }
@@ -70,17 +65,14 @@ namespace Proyecto.Tests
         [Fact]
         public async Task Index2DaLaParteDeSeguimientosConLaMetaLograda()
         {
-            var (objetivoId, conAvances, sinAvances) = (IdNuevo(), Datos.Unico("Meta"), Datos.Unico("Meta"));
+            var (objetivoId, conAvances, sinAvances) = (Datos.IdNuevo(), Datos.Unico("Meta"), Datos.Unico("Meta"));
             var metaId = await Datos.Meta(cliente, objetivoId, conAvances);
             await Datos.Meta(cliente, objetivoId, sinAvances);
             foreach (var hecho in new[] { "1", "0" })
-                await Web.Post(cliente, "/Seguimiento2/Create/" + metaId, ("NameIndicadorText", "Indicador"),
-                    ("TipoIndicadorText", "Cumplimiento de una acción"), ("Porcentaje", hecho), ("AvanceMeta", "1"),
-                    ("PorcentajeMeta", "100"), ("Evidencia", "E"), ("Observaciones", "O"));
-            await Web.Esperar(cliente, "/Seguimiento2/Index/" + metaId, p => p.Split("/Seguimiento2/Details/").Length == 3);
+                await Datos.Avance(cliente, metaId, Datos.Unico("Indicador"), "Cumplimiento de una acción", hecho, "1");
             var lista = await Web.Get(cliente, "/Plan3/Index2/" + objetivoId);
-            Assert.Contains("<td>50</td>", Fila(lista, conAvances));
-            Assert.Contains("<td>0</td>", Fila(lista, sinAvances));
+            Assert.Contains("<td>50</td>", Datos.Fila(lista, conAvances));
+            Assert.Contains("<td>0</td>", Datos.Fila(lista, sinAvances));
         }
     }
 }

@@ -9,12 +9,9 @@ namespace Proyecto.Tests
 
         public SeguimientosTests(Web web) => cliente = web.Cliente();
 
-        // A meta id nobody else uses: the follow-up entries only need it as the parent id.
-        private static string IdNuevo() => Guid.NewGuid().ToString("N")[..24];
-
         // The row showing texto, without white space between its cells.
         private static string Fila(string pagina, string texto) =>
-            Regex.Replace(pagina.Split("<tr").First(f => f.Contains(texto)), "\\s+", " ").Replace("> <", "><");
+            Regex.Replace(Datos.Fila(pagina, texto), "\\s+", " ").Replace("> <", "><");
 
         [Fact]
         public async Task SeguimientoDeUnPlanSeCreaEditaYElimina()
@@ -41,7 +38,7 @@ namespace Proyecto.Tests
         public async Task AvanceCalculaPorcentajeAvanceYEstadoSegunElTipo(string tipo, string valor, string esperado,
             string porcentajeMeta, string porcentaje, string avance, string estado)
         {
-            var (metaId, indicador) = (IdNuevo(), Datos.Unico("Indicador"));
+            var (metaId, indicador) = (Datos.IdNuevo(), Datos.Unico("Indicador"));
             await Datos.Avance(cliente, metaId, indicador, tipo, valor, esperado, porcentajeMeta);
             var fila = Fila(await Web.Get(cliente, "/Seguimiento2/Index/" + metaId), indicador);
             Assert.Contains($"<td>{porcentaje}</td><td>{avance}</td><td>{estado}</td>", fila);
@@ -50,7 +47,7 @@ namespace Proyecto.Tests
         [Fact]
         public async Task EditarAvanceGuardaYVuelveALaListaDeSuMeta()
         {
-            var (metaId, indicador) = (IdNuevo(), Datos.Unico("Indicador"));
+            var (metaId, indicador) = (Datos.IdNuevo(), Datos.Unico("Indicador"));
             await Datos.Indicador(cliente, metaId, indicador, "Numero");
             var formulario = await Web.Get(cliente, "/Seguimiento2/Create/" + metaId);
             Assert.Contains($"<option value=\"{indicador}\">", formulario);
@@ -71,7 +68,7 @@ namespace Proyecto.Tests
         [Fact]
         public async Task ObservacionDeUnAvanceSeAgregaEditaYElimina()
         {
-            var metaId = IdNuevo();
+            var metaId = Datos.IdNuevo();
             var id = await Datos.Avance(cliente, metaId, Datos.Unico("Indicador"), "Número", "1", "1");
             Assert.Contains("/EvSeguimiento/Index/" + id, await Web.Get(cliente, "/Seguimiento2/Index2/" + metaId));
             var (lista, antes, despues) = ("/EvSeguimiento/Index/" + id, Datos.Unico("Obs"), Datos.Unico("Obs"));
