@@ -27,11 +27,12 @@ def cursor(request, ns, docs):
 
 def comando(request):
     doc = request.doc
-    nombre = next(iter(doc)).lower()
+    clave = next(iter(doc))
+    nombre = clave.lower()
     if nombre in ('ismaster', 'hello'):
         return hello(request)
     base = datos[doc.get('$db', 'admin')]
-    coleccion = base[doc[next(iter(doc))]] if isinstance(doc[next(iter(doc))], str) else None
+    coleccion = base[doc[clave]] if isinstance(doc[clave], str) else None
     ns = '%s.%s' % (base.name, coleccion.name if coleccion is not None else '')
     if nombre == 'find':
         orden = list(doc.get('sort', {}).items()) or None
