@@ -35,9 +35,7 @@ def comando(request):
     coleccion = base[doc[clave]] if isinstance(doc[clave], str) else None
     ns = '%s.%s' % (base.name, coleccion.name if coleccion is not None else '')
     if nombre == 'find':
-        orden = list(doc.get('sort', {}).items()) or None
-        resultado = coleccion.find(doc.get('filter', {}), doc.get('projection'), sort=orden,
-                                   limit=abs(doc.get('limit', 0)), skip=doc.get('skip', 0))
+        resultado = coleccion.find(doc.get('filter', {}), doc.get('projection'), limit=abs(doc.get('limit', 0)))
         return cursor(request, ns, resultado)
     if nombre == 'insert':
         documentos = doc['documents']
@@ -46,23 +44,21 @@ def comando(request):
     if nombre == 'update':
         n = modificados = 0
         for u in doc['updates']:
-            cambio, varios = u['u'], u.get('multi', False)
+            cambio = u['u']
             if next(iter(cambio), '').startswith('$'):
-                r = (coleccion.update_many if varios else coleccion.update_one)(u['q'], cambio, upsert=u.get('upsert', False))
+                r = coleccion.update_one(u['q'], cambio)
             else:
-                r = coleccion.replace_one(u['q'], cambio, upsert=u.get('upsert', False))
+                r = coleccion.replace_one(u['q'], cambio)
             n += r.matched_count
             modificados += r.modified_count
         return request.reply(n=n, nModified=modificados)
     if nombre == 'delete':
         n = 0
         for d in doc['deletes']:
-            n += (coleccion.delete_one if d.get('limit') == 1 else coleccion.delete_many)(d['q']).deleted_count
+            n += coleccion.delete_one(d['q']).deleted_count
         return request.reply(n=n)
     if nombre == 'aggregate':
         return cursor(request, ns, coleccion.aggregate(doc['pipeline']))
-    if nombre in ('ping', 'endsessions', 'killcursors', 'buildinfo'):
-        return request.reply()
     return request.reply(ok=0, code=59, errmsg='no such command: ' + nombre)
 
 
