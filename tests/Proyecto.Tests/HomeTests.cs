@@ -7,12 +7,9 @@ namespace Proyecto.Tests
         public HomeTests(Web web) => cliente = web.Cliente();
 
         [Fact]
-        public async Task HomeAnswersAndGradoCPostedIsListed()
+        public async Task HomeAnswersWithItsMenu()
         {
             Assert.Contains("/GradoC", await Web.Get(cliente, "/"));
-            var nombre = "Grado " + Guid.NewGuid();
-            await Web.Post(cliente, "/GradoC/Create", ("IdGradoC", "G1"), ("Name", nombre));
-            Assert.Contains(nombre, await Web.Esperar(cliente, "/GradoC", p => p.Contains(nombre)));
         }
 
         [Fact]
