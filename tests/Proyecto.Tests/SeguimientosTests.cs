@@ -21,7 +21,8 @@ namespace Proyecto.Tests
             Assert.Contains("2024-05-03", await Web.Get(cliente, "/Seguimiento/Details/" + id));
             Assert.Contains("/Plan2/Index2/" + planId, await Web.Get(cliente, "/Seguimiento/Index2"));
 
-            Assert.Equal(HttpStatusCode.OK, (await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "ayer"))).StatusCode);
+            await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "ayer"));
+            Assert.Contains("2024-05-03", await Web.Get(cliente, "/Seguimiento/Details/" + id));
             await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "2024-06-07"));
             Assert.Contains("2024-06-07", await Web.Esperar(cliente, "/Seguimiento/Details/" + id, p => p.Contains("2024-06-07")));
 
