@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 
 namespace Proyecto.Tests
 {
-    // The app on the MongoDB stand-in that tests/web.sh starts (MongoDbConfig__Port).
+    // The app on the MongoDB stand-in that tests/run.sh starts (MongoDbConfig__Port).
     public class Web : WebApplicationFactory<Program>
     {
         public HttpClient Cliente() => CreateClient();
