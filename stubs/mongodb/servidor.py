@@ -31,9 +31,10 @@ def comando(request):
     nombre = clave.lower()
     if nombre in ('ismaster', 'hello'):
         return hello(request)
-    base = datos[doc.get('$db', 'admin')]
-    coleccion = base[doc[clave]] if isinstance(doc[clave], str) else None
-    ns = '%s.%s' % (base.name, coleccion.name if coleccion is not None else '')
+    if nombre not in ('find', 'insert', 'update', 'delete', 'aggregate'):
+        return request.reply(ok=0, code=59, errmsg='no such command: ' + nombre)
+    coleccion = datos[doc['$db']][doc[clave]]
+    ns = coleccion.full_name
     if nombre == 'find':
         resultado = coleccion.find(doc.get('filter', {}), doc.get('projection'), limit=abs(doc.get('limit', 0)))
         return cursor(request, ns, resultado)
@@ -57,9 +58,7 @@ def comando(request):
         for d in doc['deletes']:
             n += coleccion.delete_one(d['q']).deleted_count
         return request.reply(n=n)
-    if nombre == 'aggregate':
-        return cursor(request, ns, coleccion.aggregate(doc['pipeline']))
-    return request.reply(ok=0, code=59, errmsg='no such command: ' + nombre)
+    return cursor(request, ns, coleccion.aggregate(doc['pipeline']))
 
 
 def responder(request):
