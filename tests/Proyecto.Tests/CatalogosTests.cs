@@ -38,14 +38,6 @@ namespace Proyecto.Tests
             Assert.DoesNotContain(u, lista);
         }
 
-        private async Task<string> Hijo(string controlador, string padre, string nombre, string rutaHijo)
-        {
-            await Web.Get(cliente, $"/{controlador}/Index/{padre}");
-            await Web.Post(cliente, $"/{controlador}/Create/{padre}", ("Name", nombre), ("Description", "d"));
-            var lista = await Web.Esperar(cliente, $"/{controlador}/Index/{padre}", p => p.Contains(nombre));
-            return Datos.IdEnFila(lista, nombre, rutaHijo);
-        }
-
         [Fact]
         public async Task FactorsAndCharacteristicsAreListedUnderTheirParentOnly()
         {
@@ -56,8 +48,8 @@ namespace Proyecto.Tests
             var a = Datos.IdEnFila(lineamientos, "A" + u, "/FactorF/Index/");
             var b = Datos.IdEnFila(lineamientos, "B" + u, "/FactorF/Index/");
 
-            var fa = await Hijo("FactorF", a, "FA" + u, "/CaracteristicaF/Index/");
-            var fb = await Hijo("FactorF", b, "FB" + u, "/CaracteristicaF/Index/");
+            var fa = await Datos.Hijo(cliente, "FactorF", a, "FA" + u, "d", "/CaracteristicaF/Index/");
+            var fb = await Datos.Hijo(cliente, "FactorF", b, "FB" + u, "d", "/CaracteristicaF/Index/");
             Assert.DoesNotContain("FA" + u, await Web.Get(cliente, $"/FactorF/Index/{b}"));
 
             // An edit keeps the factor under the lineamiento whose list it was opened from.
@@ -65,7 +57,7 @@ namespace Proyecto.Tests
             await Web.Post(cliente, $"/FactorF/Edit/{fa}", ("Name", "FA2" + u), ("Description", "d"));
             Assert.Contains("FA2" + u, await Web.Esperar(cliente, $"/FactorF/Index/{a}", p => p.Contains("FA2" + u)));
 
-            await Hijo("CaracteristicaF", fa, "CA" + u, "/CaracteristicaF/Edit/");
+            await Datos.Hijo(cliente, "CaracteristicaF", fa, "CA" + u, "d", "/CaracteristicaF/Edit/");
             Assert.DoesNotContain("CA" + u, await Web.Get(cliente, $"/CaracteristicaF/Index/{fb}"));
         }
     }

@@ -36,11 +36,8 @@ namespace Proyecto.Tests
             var (l, f, car, g, p) = (Unico("Lineamiento"), Unico("Factor"), Unico("Caracteristica"), Unico("Grado"), Unico("Prioridad"));
             await Web.Post(c, "/LineamientoF/Create", ("Name", l), ("Description", l));
             var lineamientoId = IdEnFila(await Web.Esperar(c, "/LineamientoF", x => x.Contains(l)), l, "/FactorF/Index/");
-            await Web.Get(c, "/FactorF/Index/" + lineamientoId);
-            await Web.Post(c, "/FactorF/Create/" + lineamientoId, ("Name", f), ("Description", f));
-            var factorId = IdEnFila(await Web.Esperar(c, "/FactorF/Index/" + lineamientoId, x => x.Contains(f)), f, "/CaracteristicaF/Index/");
-            await Web.Get(c, "/CaracteristicaF/Index/" + factorId);
-            await Web.Post(c, "/CaracteristicaF/Create/" + factorId, ("Name", car), ("Description", car));
+            var factorId = await Hijo(c, "FactorF", lineamientoId, f, f, "/CaracteristicaF/Index/");
+            await Hijo(c, "CaracteristicaF", factorId, car, car, "/CaracteristicaF/Edit/");
             await Web.Post(c, "/GradoC/Create", ("IdGradoC", "G"), ("Name", g));
             await Web.Post(c, "/Prioridad/Create", ("IdPrioridad", "P"), ("Name", p));
             await Web.Esperar(c, "/Plan2/Create3/" + factorId, x => x.Contains(car) && x.Contains(g) && x.Contains(p));
@@ -54,11 +51,16 @@ namespace Proyecto.Tests
         }
 
         // A meta (Plan3) under the objective.
-        public static async Task<string> Meta(HttpClient c, string objetivoId, string nombre)
+        public static Task<string> Meta(HttpClient c, string objetivoId, string nombre) =>
+            Hijo(c, "Plan3", objetivoId, nombre, "Descripcion de " + nombre, "/Plan4/Index/");
+
+        // A Name/Description entry under padre, through controlador's Create/{padre} right after its
+        // Index/{padre}; returns the id its row links under rutaHijo.
+        public static async Task<string> Hijo(HttpClient c, string controlador, string padre, string nombre, string descripcion, string rutaHijo)
         {
-            await Web.Get(c, "/Plan3/Index/" + objetivoId);
-            await Web.Post(c, "/Plan3/Create/" + objetivoId, ("Name", nombre), ("Description", "Descripcion de " + nombre));
-            return IdEnFila(await Web.Esperar(c, "/Plan3/Index/" + objetivoId, x => x.Contains(nombre)), nombre, "/Plan4/Index/");
+            await Web.Get(c, $"/{controlador}/Index/{padre}");
+            await Web.Post(c, $"/{controlador}/Create/{padre}", ("Name", nombre), ("Description", descripcion));
+            return IdEnFila(await Web.Esperar(c, $"/{controlador}/Index/{padre}", x => x.Contains(nombre)), nombre, rutaHijo);
         }
 
         // An indicator (Plan4) under the meta, with a new tipo de indicador named tipo and a new periodicidad.
