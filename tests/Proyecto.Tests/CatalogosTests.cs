@@ -22,7 +22,7 @@ namespace Proyecto.Tests
             Assert.All(campos, c => Assert.Contains($"name=\"{c}\"", alta));
 
             await Web.Post(cliente, $"/{catalogo}/Create", campos.Select(c => (c, $"{c}-{u}")).ToArray());
-            var lista = await Web.Esperar(cliente, $"/{catalogo}", p => p.Contains($"{campos[0]}-{u}"));
+            var lista = await Web.Get(cliente, $"/{catalogo}");
             var id = Datos.IdEnFila(lista, $"{campos[0]}-{u}", $"/{catalogo}/Edit/");
             var detalles = await Web.Get(cliente, $"/{catalogo}/Details/{id}");
             Assert.All(campos, c => Assert.Contains($"{c}-{u}", detalles));
@@ -30,11 +30,11 @@ namespace Proyecto.Tests
             Assert.All(campos, c => Assert.Contains($"value=\"{c}-{u}\"", edicion));
 
             await Web.Post(cliente, $"/{catalogo}/Edit/{id}", campos.Select(c => (c, $"{c}-{u}-2")).ToArray());
-            lista = await Web.Esperar(cliente, $"/{catalogo}", p => p.Contains($"{campos[^1]}-{u}-2"));
+            lista = await Web.Get(cliente, $"/{catalogo}");
             Assert.All(campos, c => Assert.Contains($"{c}-{u}-2", lista));
 
             await Web.Post(cliente, $"/{catalogo}/Delete/{id}");
-            lista = await Web.Esperar(cliente, $"/{catalogo}", p => !p.Contains(u));
+            lista = await Web.Get(cliente, $"/{catalogo}");
             Assert.DoesNotContain(u, lista);
         }
 
@@ -44,7 +44,7 @@ namespace Proyecto.Tests
             var u = Guid.NewGuid().ToString();
             await Web.Post(cliente, "/LineamientoF/Create", ("Name", "A" + u), ("Description", "d"));
             await Web.Post(cliente, "/LineamientoF/Create", ("Name", "B" + u), ("Description", "d"));
-            var lineamientos = await Web.Esperar(cliente, "/LineamientoF", p => p.Contains("A" + u) && p.Contains("B" + u));
+            var lineamientos = await Web.Get(cliente, "/LineamientoF");
             var a = Datos.IdEnFila(lineamientos, "A" + u, "/FactorF/Index/");
             var b = Datos.IdEnFila(lineamientos, "B" + u, "/FactorF/Index/");
 
@@ -55,7 +55,7 @@ namespace Proyecto.Tests
             // An edit keeps the factor under the lineamiento whose list it was opened from.
             await Web.Get(cliente, $"/FactorF/Index/{a}");
             await Web.Post(cliente, $"/FactorF/Edit/{fa}", ("Name", "FA2" + u), ("Description", "d"));
-            Assert.Contains("FA2" + u, await Web.Esperar(cliente, $"/FactorF/Index/{a}", p => p.Contains("FA2" + u)));
+            Assert.Contains("FA2" + u, await Web.Get(cliente, $"/FactorF/Index/{a}"));
 
             await Datos.Hijo(cliente, "CaracteristicaF", fa, "CA" + u, "d", "/CaracteristicaF/Edit/");
             Assert.DoesNotContain("CA" + u, await Web.Get(cliente, $"/CaracteristicaF/Index/{fb}"));

@@ -25,7 +25,7 @@ namespace Proyecto.Tests
             if (institucional)
                 campos.Add(("OpcionSeleccionada", "1"));
             await Web.Post(c, "/Plan/Create", campos.ToArray());
-            return IdEnFila(await Web.Esperar(c, "/Plan", p => p.Contains(autoevaluacion)), autoevaluacion, "/Plan2/Index/");
+            return IdEnFila(await Web.Get(c, "/Plan"), autoevaluacion, "/Plan2/Index/");
         }
 
         // An objective under the plan, through the three steps of the wizard, with a new lineamiento,
@@ -35,18 +35,17 @@ namespace Proyecto.Tests
         {
             var (l, f, car, g, p) = (Unico("Lineamiento"), Unico("Factor"), Unico("Caracteristica"), Unico("Grado"), Unico("Prioridad"));
             await Web.Post(c, "/LineamientoF/Create", ("Name", l), ("Description", l));
-            var lineamientoId = IdEnFila(await Web.Esperar(c, "/LineamientoF", x => x.Contains(l)), l, "/FactorF/Index/");
+            var lineamientoId = IdEnFila(await Web.Get(c, "/LineamientoF"), l, "/FactorF/Index/");
             var factorId = await Hijo(c, "FactorF", lineamientoId, f, f, "/CaracteristicaF/Index/");
             await Hijo(c, "CaracteristicaF", factorId, car, car, "/CaracteristicaF/Edit/");
             await Web.Post(c, "/GradoC/Create", ("IdGradoC", "G"), ("Name", g));
             await Web.Post(c, "/Prioridad/Create", ("IdPrioridad", "P"), ("Name", p));
-            await Web.Esperar(c, "/Plan2/Create3/" + factorId, x => x.Contains(car) && x.Contains(g) && x.Contains(p));
 
             await Web.Get(c, "/Plan2/Index/" + planId);
             await Web.Post(c, "/Plan2/Create/" + planId, ("Lineamiento", lineamientoId), ("LineamientoTexto", l));
             await Web.Post(c, "/Plan2/Create2/" + lineamientoId, ("Factor", factorId), ("FactorTexto", f));
             await Web.Post(c, "/Plan2/Create3/" + factorId, ("Caracteristica", car), ("GradoC", g), ("Prioridad", p), ("Objetivo", objetivo));
-            var lista = await Web.Esperar(c, "/Plan2/Index/" + planId, x => x.Contains(objetivo));
+            var lista = await Web.Get(c, "/Plan2/Index/" + planId);
             return (IdEnFila(lista, objetivo, "/Plan3/Index/"), l, f, car);
         }
 
@@ -60,7 +59,7 @@ namespace Proyecto.Tests
         {
             await Web.Get(c, $"/{controlador}/Index/{padre}");
             await Web.Post(c, $"/{controlador}/Create/{padre}", ("Name", nombre), ("Description", descripcion));
-            return IdEnFila(await Web.Esperar(c, $"/{controlador}/Index/{padre}", x => x.Contains(nombre)), nombre, rutaHijo);
+            return IdEnFila(await Web.Get(c, $"/{controlador}/Index/{padre}"), nombre, rutaHijo);
         }
 
         // An indicator (Plan4) under the meta, with a new tipo de indicador named tipo and a new periodicidad.
@@ -69,12 +68,11 @@ namespace Proyecto.Tests
             var periodicidad = Unico("Periodicidad");
             await Web.Post(c, "/TIndicador/Create", ("IdTIndicador", "T"), ("Name", tipo));
             await Web.Post(c, "/Periodicidad/Create", ("IdPeriodicidad", "P"), ("Name", periodicidad));
-            await Web.Esperar(c, "/Plan4/Create/" + metaId, x => x.Contains(periodicidad));
 
             await Web.Get(c, "/Plan4/Index/" + metaId);
             await Web.Post(c, "/Plan4/Create/" + metaId, ("TipoIndicador", tipo), ("Indicador", indicador), ("Accion", "Accion"),
                 ("TipoRecurso", "Humano"), ("Presupuesto", "1000"), ("Periodicidad", periodicidad), ("Ejecutor", "Ejecutor"), ("Lider", "Lider"));
-            return IdEnFila(await Web.Esperar(c, "/Plan4/Index/" + metaId, x => x.Contains(indicador)), indicador, "/Plan4/Details/");
+            return IdEnFila(await Web.Get(c, "/Plan4/Index/" + metaId), indicador, "/Plan4/Details/");
         }
     }
 }

@@ -12,10 +12,8 @@ namespace Proyecto.Tests
             var texto = Regex.Match(await Web.Get(c, "/Seguimiento/Create"), "value=\"" + planId + "\">([^<]*)<").Groups[1].Value;
             var antes = Web.Ids(await Web.Get(c, "/Seguimiento"), "/Seguimiento/Details/");
             await Web.Post(c, "/Seguimiento/Create", ("PlanId", planId), ("PlanIdTexto", WebUtility.HtmlDecode(texto)), ("FechaS", fecha));
-            string? id = null;
-            await Web.Esperar(c, "/Seguimiento", p => (id = p.Split("<tr").Where(f => f.Contains(">" + texto + "<"))
-                .SelectMany(f => Web.Ids(f, "/Seguimiento/Details/")).Except(antes).FirstOrDefault()) != null);
-            return id!;
+            return (await Web.Get(c, "/Seguimiento")).Split("<tr").Where(f => f.Contains(">" + texto + "<"))
+                .SelectMany(f => Web.Ids(f, "/Seguimiento/Details/")).Except(antes).First();
         }
 
         // An entry under the meta, through Seguimiento2/Create/{metaId}: porcentaje and avanceMeta
@@ -27,7 +25,7 @@ namespace Proyecto.Tests
             await Web.Post(c, "/Seguimiento2/Create/" + metaId, ("NameIndicadorText", indicador), ("TipoIndicadorText", tipo),
                 ("Porcentaje", porcentaje), ("AvanceMeta", avanceMeta), ("PorcentajeMeta", porcentajeMeta),
                 ("Evidencia", "Acta " + indicador), ("Observaciones", "Observado " + indicador));
-            var lista = await Web.Esperar(c, "/Seguimiento2/Index/" + metaId, p => p.Contains(">" + indicador + "<"));
+            var lista = await Web.Get(c, "/Seguimiento2/Index/" + metaId);
             return IdEnFila(lista, ">" + indicador + "<", "/Seguimiento2/Details/");
         }
     }

@@ -24,7 +24,7 @@ namespace Proyecto.Tests
             var id = await Datos.Plan(cliente, antes);
             await Web.Post(cliente, "/Plan/Edit/" + id, ("IdPlan", "PM-X-1-2"), ("IdAutoevaluacion", despues),
                 ("PeriodoI", "1"), ("PeriodoF", "2"), ("Responsables", "Otro"));
-            var lista = await Web.Esperar(cliente, "/Plan", p => p.Contains(despues));
+            var lista = await Web.Get(cliente, "/Plan");
             Assert.DoesNotContain(antes, lista);
             Assert.Equal(id, Web.Ids(Datos.Fila(lista, despues), "/Plan2/Index/").Single());
             Assert.Contains("<td>PM-X-1-2</td>", await Web.Get(cliente, "/Plan/Details/" + id));

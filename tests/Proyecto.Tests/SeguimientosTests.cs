@@ -24,10 +24,10 @@ namespace Proyecto.Tests
             await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "ayer"));
             Assert.Contains("2024-05-03", await Web.Get(cliente, "/Seguimiento/Details/" + id));
             await Web.Post(cliente, "/Seguimiento/Edit/" + id, ("FechaS", "2024-06-07"));
-            Assert.Contains("2024-06-07", await Web.Esperar(cliente, "/Seguimiento/Details/" + id, p => p.Contains("2024-06-07")));
+            Assert.Contains("2024-06-07", await Web.Get(cliente, "/Seguimiento/Details/" + id));
 
             await Web.Post(cliente, "/Seguimiento/Delete/" + id);
-            Assert.DoesNotContain(id, await Web.Esperar(cliente, "/Seguimiento", p => !p.Contains(id)));
+            Assert.DoesNotContain(id, await Web.Get(cliente, "/Seguimiento"));
         }
 
         [Theory]
@@ -60,7 +60,7 @@ namespace Proyecto.Tests
             Assert.Equal(HttpStatusCode.OK, respuesta.StatusCode);
             Assert.Equal("/Seguimiento2/Index/" + metaId, respuesta.RequestMessage!.RequestUri!.AbsolutePath);
 
-            var detalle = Regex.Replace(await Web.Esperar(cliente, "/Seguimiento2/Details/" + id, p => p.Contains("Acta nueva")), "\\s+", "");
+            var detalle = Regex.Replace(await Web.Get(cliente, "/Seguimiento2/Details/" + id), "\\s+", "");
             Assert.Contains("<td>30</td>", detalle);
             Assert.Contains("Avancedelameta</th><td>60</td>", detalle);
             Assert.Contains("<td>Revisado</td>", detalle);
@@ -76,13 +76,13 @@ namespace Proyecto.Tests
 
             await Web.Get(cliente, lista);
             await Web.Post(cliente, "/EvSeguimiento/Create", ("Observaciones", antes));
-            var evId = Datos.IdEnFila(await Web.Esperar(cliente, lista, p => p.Contains(antes)), antes, "/EvSeguimiento/Edit/");
+            var evId = Datos.IdEnFila(await Web.Get(cliente, lista), antes, "/EvSeguimiento/Edit/");
 
             await Web.Post(cliente, "/EvSeguimiento/Edit/" + evId, ("Observaciones", despues));
-            Assert.Contains(despues, await Web.Esperar(cliente, lista, p => p.Contains(despues)));
+            Assert.Contains(despues, await Web.Get(cliente, lista));
 
             await Web.Post(cliente, "/EvSeguimiento/Delete/" + evId);
-            Assert.DoesNotContain(evId, await Web.Esperar(cliente, lista, p => !p.Contains(evId)));
+            Assert.DoesNotContain(evId, await Web.Get(cliente, lista));
         }
     }
 }

@@ -29,14 +29,5 @@ namespace Proyecto.Tests
         // The 24-digit ids that the page links under ruta, e.g. "/Plan2/Index/", in order.
         public static List<string> Ids(string pagina, string ruta) =>
             Regex.Matches(pagina, Regex.Escape(ruta) + "([0-9a-f]{24})").Select(m => m.Groups[1].Value).Distinct().ToList();
-
-        // The repositories write without awaiting: read until the page shows what was written.
-        public static async Task<string> Esperar(HttpClient cliente, string url, Func<string, bool> listo)
-        {
-            var pagina = "";
-            for (var i = 0; i < 50 && !listo(pagina = await Get(cliente, url)); i++)
-                await Task.Delay(100);
-            return pagina;
-        }
     }
 }

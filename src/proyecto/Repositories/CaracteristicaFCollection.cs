@@ -22,7 +22,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<CaracteristicaF>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<CaracteristicaF> GetAllCaracteristicasF()
@@ -51,7 +51,7 @@ namespace Proyecto.Repositories
 
         public void InsertCaracteristicaF(CaracteristicaF caracteristicaF)
         {
-            Collection.InsertOneAsync(caracteristicaF);
+            Collection.InsertOneAsync(caracteristicaF).Wait();
         }
 
         public void UpdateCaracteristicaF(CaracteristicaF caracteristicaF)
@@ -59,7 +59,7 @@ namespace Proyecto.Repositories
             // Replaces the whole stored document with the same Id; nothing is inserted when no
             // document matches.
             var filter = Builders<CaracteristicaF>.Filter.Eq(s => s.Id, caracteristicaF.Id);
-            Collection.ReplaceOneAsync(filter, caracteristicaF);
+            Collection.ReplaceOneAsync(filter, caracteristicaF).Wait();
         }
     }
 }

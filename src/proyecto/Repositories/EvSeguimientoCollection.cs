@@ -21,7 +21,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<EvSeguimiento>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<EvSeguimiento> GetAllEvSeguimiento()
@@ -47,14 +47,14 @@ namespace Proyecto.Repositories
         }
         public void InsertEvSeguimiento(EvSeguimiento evSeguimiento)
         {
-            Collection.InsertOneAsync(evSeguimiento);
+            Collection.InsertOneAsync(evSeguimiento).Wait();
         }
 
         public void UpdatePEvSeguimiento(EvSeguimiento evSeguimiento)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<EvSeguimiento>.Filter.Eq(s => s.Id, evSeguimiento.Id);
-            Collection.ReplaceOneAsync(filter, evSeguimiento);
+            Collection.ReplaceOneAsync(filter, evSeguimiento).Wait();
         }
     }
 }

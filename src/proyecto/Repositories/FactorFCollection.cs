@@ -21,7 +21,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<FactorF>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<FactorF> GetAllFactorsF()
@@ -49,14 +49,14 @@ namespace Proyecto.Repositories
 
         public void InsertFactorF(FactorF factorF)
         {
-            Collection.InsertOneAsync(factorF);
+            Collection.InsertOneAsync(factorF).Wait();
         }
 
         public void UpdateFactorF(FactorF factorF)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<FactorF>.Filter.Eq(s => s.Id, factorF.Id);
-            Collection.ReplaceOneAsync(filter, factorF);
+            Collection.ReplaceOneAsync(filter, factorF).Wait();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<GradoC>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<GradoC> GetAllGradosC()
@@ -39,14 +39,14 @@ namespace Proyecto.Repositories
 
         public void InsertGradoC(GradoC gradoC)
         {
-            Collection.InsertOneAsync(gradoC);
+            Collection.InsertOneAsync(gradoC).Wait();
         }
 
         public void UpdateGradoC(GradoC gradoC)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<GradoC>.Filter.Eq(s => s.Id, gradoC.Id);
-            Collection.ReplaceOneAsync(filter, gradoC);
+            Collection.ReplaceOneAsync(filter, gradoC).Wait();
         }
     }
 }

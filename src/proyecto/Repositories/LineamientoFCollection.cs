@@ -21,7 +21,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<LineamientoF>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<LineamientoF> GetAllLineamientosF()
@@ -40,14 +40,14 @@ namespace Proyecto.Repositories
 
         public void InsertLineamientoF(LineamientoF lineamientoF)
         {
-            Collection.InsertOneAsync(lineamientoF);
+            Collection.InsertOneAsync(lineamientoF).Wait();
         }
 
         public void UpdateLineamientoF(LineamientoF lineamientoF)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<LineamientoF>.Filter.Eq(s => s.Id, lineamientoF.Id);
-            Collection.ReplaceOneAsync(filter, lineamientoF);
+            Collection.ReplaceOneAsync(filter, lineamientoF).Wait();
         }
 
     }

@@ -20,7 +20,7 @@ namespace Proyecto.Repositories
         {
             // new ObjectId throws if id is not a 24-character hex string.
             var filter = Builders<Periodicidad>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Periodicidad> GetAllPeriodicidades()
@@ -39,14 +39,14 @@ namespace Proyecto.Repositories
 
         public void InsertPeriodicidad(Periodicidad periodicidad)
         {
-            Collection.InsertOneAsync(periodicidad);
+            Collection.InsertOneAsync(periodicidad).Wait();
         }
 
         public void UpdatePeriodicidad(Periodicidad periodicidad)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<Periodicidad>.Filter.Eq(s => s.Id, periodicidad.Id);
-            Collection.ReplaceOneAsync(filter, periodicidad);
+            Collection.ReplaceOneAsync(filter, periodicidad).Wait();
         }
     }
 }

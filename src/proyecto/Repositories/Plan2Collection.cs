@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // id must be a 24-digit hex string, or the ObjectId constructor throws.
             var filter = Builders<Plan2>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Plan2> GetAllPlanes2()
@@ -51,13 +51,13 @@ namespace Proyecto.Repositories
 
         public void InsertPlan2(Plan2 plan2)
         {
-            Collection.InsertOneAsync(plan2);
+            Collection.InsertOneAsync(plan2).Wait();
         }
 
         public void UpdatePlan2(Plan2 plan2)
         {
             var fiters = Builders<Plan2>.Filter.Eq(s => s.Id, plan2.Id);
-            Collection.ReplaceOneAsync(fiters, plan2);
+            Collection.ReplaceOneAsync(fiters, plan2).Wait();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // The id has to parse as a 24-digit hex ObjectId; any other string throws here.
             var filter = Builders<Plan3>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Plan3> GetAllPlanes3()
@@ -50,13 +50,13 @@ namespace Proyecto.Repositories
 
         public void InsertPlan3(Plan3 plan3)
         {
-            Collection.InsertOneAsync(plan3);
+            Collection.InsertOneAsync(plan3).Wait();
         }
 
         public void UpdatePlan3(Plan3 plan3)
         {
             var fiters = Builders<Plan3>.Filter.Eq(s => s.Id, plan3.Id);
-            Collection.ReplaceOneAsync(fiters, plan3);
+            Collection.ReplaceOneAsync(fiters, plan3).Wait();
         }
     }
 }

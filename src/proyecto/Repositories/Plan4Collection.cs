@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // Throws before any database call if id is not a 24-digit hex string.
             var filter = Builders<Plan4>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Plan4> GetAllPlanes4()
@@ -51,13 +51,13 @@ namespace Proyecto.Repositories
 
         public void InsertPlan4(Plan4 plan4)
         {
-            Collection.InsertOneAsync(plan4);
+            Collection.InsertOneAsync(plan4).Wait();
         }
 
         public void UpdatePlan4(Plan4 plan4)
         {
             var fiters = Builders<Plan4>.Filter.Eq(s => s.Id, plan4.Id);
-            Collection.ReplaceOneAsync(fiters, plan4);
+            Collection.ReplaceOneAsync(fiters, plan4).Wait();
         }
     }
 }

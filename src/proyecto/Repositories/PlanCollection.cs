@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // A malformed id throws while building the ObjectId.
             var filter = Builders<Plan>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Plan> GetAllPlanes()
@@ -42,7 +42,7 @@ namespace Proyecto.Repositories
 
         public void InsertPlan(Plan plan)
         {
-            Collection.InsertOneAsync(plan);
+            Collection.InsertOneAsync(plan).Wait();
         }
 
         public void UpdatePlan(Plan plan)
@@ -50,7 +50,7 @@ namespace Proyecto.Repositories
             // Matches on plan.Id; without upsert, an Id not stored leaves the collection
             // unchanged.
             var fiters = Builders<Plan>.Filter.Eq(s => s.Id, plan.Id);
-            Collection.ReplaceOneAsync(fiters, plan);
+            Collection.ReplaceOneAsync(fiters, plan).Wait();
         }
     }
 }

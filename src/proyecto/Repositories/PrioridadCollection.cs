@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // id must be a 24-digit hex string for the ObjectId constructor.
             var filter = Builders<Prioridad>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Prioridad> GetAllPrioridades()
@@ -43,14 +43,14 @@ namespace Proyecto.Repositories
 
         public void InsertPrioridad(Prioridad prioridad)
         {
-            Collection.InsertOneAsync(prioridad);
+            Collection.InsertOneAsync(prioridad).Wait();
         }
 
         public void UpdatPrioridad(Prioridad prioridad)
         {
             // Replaces by Id only; no document is created when none matches.
             var fiters = Builders<Prioridad>.Filter.Eq(s => s.Id, prioridad.Id);
-            Collection.ReplaceOneAsync(fiters, prioridad);
+            Collection.ReplaceOneAsync(fiters, prioridad).Wait();
         }
 
     }

@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
         {
             // A string that is not 24 hex digits throws in the ObjectId constructor.
             var filter = Builders<Responsable>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Responsable> GetAllResponsables()
@@ -42,7 +42,7 @@ namespace Proyecto.Repositories
 
         public void InsertResponsable(Responsable responsable)
         {
-            Collection.InsertOneAsync(responsable);
+            Collection.InsertOneAsync(responsable).Wait();
         }
 
         public void UpdateResponsable(Responsable responsable)
@@ -50,7 +50,7 @@ namespace Proyecto.Repositories
             // The whole stored document is swapped for this one; with no match and no upsert,
             // nothing is written.
             var fiters = Builders<Responsable>.Filter.Eq(s => s.Id, responsable.Id);
-            Collection.ReplaceOneAsync(fiters, responsable);
+            Collection.ReplaceOneAsync(fiters, responsable).Wait();
         }
 
     }

@@ -24,7 +24,7 @@ namespace Proyecto.Repositories
             // new ObjectId throws unless id is a 24-digit hex string, so a malformed id fails
             // before the delete is sent.
             var filter = Builders<Seguimiento2>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Seguimiento2> GetAllSeguimiento2()
@@ -61,13 +61,13 @@ namespace Proyecto.Repositories
 
         public void InsertSeguimiento2(Seguimiento2 seguimiento2)
         {
-            Collection.InsertOneAsync(seguimiento2);
+            Collection.InsertOneAsync(seguimiento2).Wait();
         }
 
         public void UpdateSeguimiento2(Seguimiento2 seguimiento2)
         {
             var filter = Builders<Seguimiento2>.Filter.Eq(s => s.Id, seguimiento2.Id);
-            Collection.ReplaceOneAsync(filter, seguimiento2);
+            Collection.ReplaceOneAsync(filter, seguimiento2).Wait();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Proyecto.Repositories
         {
             // A malformed id throws here. A well-formed id with no match deletes nothing.
             var filter = Builders<Seguimiento>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Seguimiento> GetAllSeguimientos()
@@ -45,7 +45,7 @@ namespace Proyecto.Repositories
 
         public void InsertSeguimiento(Seguimiento seguimiento)
         {
-            Collection.InsertOneAsync(seguimiento);
+            Collection.InsertOneAsync(seguimiento).Wait();
         }
 
         public void UpdateSeguimiento(Seguimiento seguimiento)
@@ -53,7 +53,7 @@ namespace Proyecto.Repositories
             // Replaces the whole document matched by Id. With no upsert option, an unknown Id
             // changes nothing.
             var filter = Builders<Seguimiento>.Filter.Eq(s => s.Id, seguimiento.Id);
-            Collection.ReplaceOneAsync(filter, seguimiento);
+            Collection.ReplaceOneAsync(filter, seguimiento).Wait();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Proyecto.Repositories
         public void DeleteSiglasP(string id)
         {
             var filter = Builders<SiglasP>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<SiglasP> GetAllSiglasP()
@@ -44,7 +44,7 @@ namespace Proyecto.Repositories
 
         public void InsertSiglasP(SiglasP siglasP)
         {
-            Collection.InsertOneAsync(siglasP);
+            Collection.InsertOneAsync(siglasP).Wait();
         }
 
         public void UpdateSiglasP(SiglasP siglasP)
@@ -52,7 +52,7 @@ namespace Proyecto.Repositories
             // Replaces the whole document, so fields left unset on siglasP are stored as their
             // defaults.
             var filter = Builders<SiglasP>.Filter.Eq(s => s.Id, siglasP.Id);
-            Collection.ReplaceOneAsync(filter, siglasP);
+            Collection.ReplaceOneAsync(filter, siglasP).Wait();
         }
     }
 }

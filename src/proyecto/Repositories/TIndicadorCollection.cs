@@ -23,7 +23,7 @@ namespace Proyecto.Repositories
         {
             // Same parsing rule as the lookup: a malformed id throws before any delete runs.
             var filter = Builders<TIndicador>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<TIndicador> GetAllTIndicadores()
@@ -45,7 +45,7 @@ namespace Proyecto.Repositories
 
         public void InsertTIndicador(TIndicador tIndicador)
         {
-            Collection.InsertOneAsync(tIndicador);
+            Collection.InsertOneAsync(tIndicador).Wait();
         }
 
         public void UpdateTIndicador(TIndicador tIndicador)
@@ -53,7 +53,7 @@ namespace Proyecto.Repositories
             var filter = Builders<TIndicador>.Filter.Eq(s => s.Id, tIndicador.Id);
             // Replaces the whole document by Id. An unknown Id matches nothing and nothing is
             // inserted.
-            Collection.ReplaceOneAsync(filter, tIndicador);
+            Collection.ReplaceOneAsync(filter, tIndicador).Wait();
         }
     }
 }

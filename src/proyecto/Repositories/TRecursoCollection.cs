@@ -23,7 +23,7 @@ namespace Proyecto.Repositories
         {
             // id must parse as an ObjectId, or this throws before the delete is sent.
             var filter = Builders<TRecurso>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<TRecurso> GetAllTRecursos()
@@ -45,14 +45,14 @@ namespace Proyecto.Repositories
 
         public void InsertTRecurso(TRecurso tRecurso)
         {
-            Collection.InsertOneAsync(tRecurso);
+            Collection.InsertOneAsync(tRecurso).Wait();
         }
 
         public void UpdateTRecurso(TRecurso tRecurso)
         {
             // Replaces the full document, so callers must send every field they want kept.
             var filter = Builders<TRecurso>.Filter.Eq(s => s.Id, tRecurso.Id);
-            Collection.ReplaceOneAsync(filter, tRecurso);
+            Collection.ReplaceOneAsync(filter, tRecurso).Wait();
         }
     }
 }

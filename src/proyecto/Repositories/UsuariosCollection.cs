@@ -23,7 +23,7 @@ namespace Proyecto.Repositories
         {
             // A malformed id throws here. An id with no match deletes nothing.
             var filter = Builders<Usuarios>.Filter.Eq(s => s.Id, new ObjectId(id));
-            Collection.DeleteOneAsync(filter);
+            Collection.DeleteOneAsync(filter).Wait();
         }
 
         public List<Usuarios> GetAllUsuarios()
@@ -45,7 +45,7 @@ namespace Proyecto.Repositories
 
         public void InsertUsuarios(Usuarios usuarios)
         {
-            Collection.InsertOneAsync(usuarios);
+            Collection.InsertOneAsync(usuarios).Wait();
         }
 
         public void UpdateUsuarios(Usuarios usuarios)
@@ -53,7 +53,7 @@ namespace Proyecto.Repositories
             // Replaces the whole user document matched by Id. Without upsert, a missing Id changes
             // nothing.
             var filter = Builders<Usuarios>.Filter.Eq(s => s.Id, usuarios.Id);
-            Collection.ReplaceOneAsync(filter, usuarios);
+            Collection.ReplaceOneAsync(filter, usuarios).Wait();
         }
     }
 }
