@@ -53,7 +53,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -88,7 +88,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -127,7 +127,7 @@ namespace Proyecto.Controllers
             try
             {
 
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
 

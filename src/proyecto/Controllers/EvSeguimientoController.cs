@@ -46,7 +46,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -80,7 +80,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -118,7 +118,7 @@ namespace Proyecto.Controllers
             try
             {
 
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
 

@@ -49,7 +49,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -84,7 +84,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
             try
@@ -124,7 +124,7 @@ namespace Proyecto.Controllers
             try
             {
 
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
 
 

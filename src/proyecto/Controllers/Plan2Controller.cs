@@ -172,11 +172,11 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create3( IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId planid = ObjectId.Parse(idSeleccionado);
-            string[] destrings = (string[])TempData["TextoSeleccionado1"];
+            string[] destrings = (string[])TempData.Peek("TextoSeleccionado1");
             string tl = destrings[0];
-            string[] destrings2= (string[])TempData["TextoSeleccionado2"];
+            string[] destrings2= (string[])TempData.Peek("TextoSeleccionado2");
             string ta = destrings2[0];
 
 
@@ -238,7 +238,7 @@ namespace Proyecto.Controllers
         {
             try
             {
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
                 var database = client.GetDatabase("Tesis");
                 var collectionPlan2 = database.GetCollection<BsonDocument>("Plan2");
@@ -288,7 +288,7 @@ namespace Proyecto.Controllers
         {
             try
             {
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 ObjectId planid = ObjectId.Parse(idSeleccionado);
                 db.DeletePlan2(id);
                 return RedirectToAction("Index", "Plan2", new { id = idSeleccionado });

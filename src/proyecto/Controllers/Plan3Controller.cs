@@ -174,7 +174,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
             try
             {
@@ -206,7 +206,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string idSeleccionado = (string)TempData["idSeleccionado"];
+            string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
             try
             {
@@ -240,7 +240,7 @@ namespace Proyecto.Controllers
         {
             try
             {
-                string idSeleccionado = (string)TempData["idSeleccionado"];
+                string idSeleccionado = (string)TempData.Peek("idSeleccionado");
                 ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
                 db.DeletePlan3(id);
                 return RedirectToAction("Index", "Plan3", new { id = idSeleccionado });

@@ -107,7 +107,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string? id = (string?)TempData["idSeleccionado"];
+            string? id = (string?)TempData.Peek("idSeleccionado");
             var id2 = ObjectId.Parse(id);
             try
             {
@@ -199,7 +199,7 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string? id2 = (string?)TempData["idSeleccionado"];
+            string? id2 = (string?)TempData.Peek("idSeleccionado");
             var id3 = ObjectId.Parse(id2);
             try
             {
@@ -239,7 +239,7 @@ namespace Proyecto.Controllers
         {
             try
             {
-                string? id2 = (string?)TempData["idSeleccionado"];
+                string? id2 = (string?)TempData.Peek("idSeleccionado");
                 var id3 = ObjectId.Parse(id2);
                 db.DeletePlan4(id);
                 return RedirectToAction(nameof(Index), "Plan4", new { id = id2 });
