@@ -35,7 +35,7 @@ namespace Proyecto.Tests
         [InlineData("Número", "1", "4", "50", "25", "50", "Meta lograda parcialmente")]
         [InlineData("Cumplimiento de una acción", "1", "", "100", "100", "100", "Meta lograda")]
         [InlineData("Evolución", "1", "4", "100", "25", "25", "Meta sin alcanzar")]
-        [InlineData("Otro", "2", "4", "80", "100", "100", "Meta lograda")]
+        [InlineData("Otro", "2", "4", "80", "50", "62.5", "Meta lograda parcialmente")]
         public async Task AvanceCalculaPorcentajeAvanceYEstadoSegunElTipo(string tipo, string valor, string esperado,
             string porcentajeMeta, string porcentaje, string avance, string estado)
         {
@@ -43,6 +43,18 @@ namespace Proyecto.Tests
             await Datos.Avance(cliente, metaId, indicador, tipo, valor, esperado, porcentajeMeta);
             var fila = Fila(await Web.Get(cliente, "/Seguimiento2/Index/" + metaId), indicador);
             Assert.Contains($"<td>{porcentaje}</td><td>{avance}</td><td>{estado}</td>", fila);
+        }
+
+        [Fact]
+        public async Task AvanceConUnValorNoNumericoVuelveAlFormularioSinGuardar()
+        {
+            var (metaId, indicador) = (Datos.IdNuevo(), Datos.Unico("Indicador"));
+            await Datos.Indicador(cliente, metaId, indicador);
+            var respuesta = await Web.Post(cliente, "/Seguimiento2/Create/" + metaId, ("NameIndicadorText", indicador),
+                ("TipoIndicadorText", "Numero"), ("Porcentaje", "tres"), ("AvanceMeta", "4"), ("PorcentajeMeta", "50"));
+            Assert.Equal("/Seguimiento2/Create/" + metaId, respuesta.RequestMessage!.RequestUri!.AbsolutePath);
+            Assert.Contains($"<option value=\"{indicador}\">", await respuesta.Content.ReadAsStringAsync());
+            Assert.DoesNotContain(indicador, await Web.Get(cliente, "/Seguimiento2/Index/" + metaId));
         }
 
         [Fact]

@@ -113,7 +113,7 @@ namespace Proyecto.Controllers
                 }
                 else
                 {
-                    calculo = ((double.Parse(collection["Porcentaje"])) / (double.Parse(collection["Porcentaje"]))) * 100;
+                    calculo = ((double.Parse(collection["Porcentaje"])) / (double.Parse(collection["AvanceMeta"]))) * 100;
                 }
                 double calculoPrecisionMeta = (((calculo) / (double.Parse(collection["PorcentajeMeta"]))) * 100);
                 if (calculoPrecisionMeta >= 100)
@@ -152,7 +152,7 @@ namespace Proyecto.Controllers
             }
             catch (Exception)
             {
-                return RedirectToAction(nameof(Index), "Seguimiento2", new { id });
+                return Create(id);
             }
         }
 
