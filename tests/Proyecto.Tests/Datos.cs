@@ -30,7 +30,7 @@ namespace Proyecto.Tests
 
         // An objective under the plan, through the three steps of the wizard, with a new lineamiento,
         // factor, characteristic, grado de cumplimiento and prioridad (all texts unique).
-        public static async Task<(string Id, string Lineamiento, string Factor, string Caracteristica)> Objetivo(
+        public static async Task<(string Id, string Lineamiento, string Factor, string Caracteristica, string FactorId)> Objetivo(
             HttpClient c, string planId, string objetivo)
         {
             var (l, f, car, g, p) = (Unico("Lineamiento"), Unico("Factor"), Unico("Caracteristica"), Unico("Grado"), Unico("Prioridad"));
@@ -46,7 +46,7 @@ namespace Proyecto.Tests
             await Web.Post(c, "/Plan2/Create2/" + lineamientoId, ("Factor", factorId), ("FactorTexto", f));
             await Web.Post(c, "/Plan2/Create3/" + factorId, ("Caracteristica", car), ("GradoC", g), ("Prioridad", p), ("Objetivo", objetivo));
             var lista = await Web.Get(c, "/Plan2/Index/" + planId);
-            return (IdEnFila(lista, objetivo, "/Plan3/Index/"), l, f, car);
+            return (IdEnFila(lista, objetivo, "/Plan3/Index/"), l, f, car, factorId);
         }
 
         // A meta (Plan3) under the objective.

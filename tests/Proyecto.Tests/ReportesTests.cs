@@ -38,9 +38,15 @@ namespace Proyecto.Tests
         {
             var planId = await Datos.Plan(cliente, Datos.Unico("Auto"));
             var uno = await Datos.Objetivo(cliente, planId, Datos.Unico("Objetivo"));
+            // Two more objectives under the same factor and characteristic, from the wizard's last step sent
+            // again: the first has no metas yet.
+            var (tres, cuatro) = (Datos.Unico("Objetivo"), Datos.Unico("Objetivo"));
+            foreach (var objetivo in new[] { tres, cuatro })
+                await Web.Post(cliente, "/Plan2/Create3/" + uno.FactorId, ("Caracteristica", uno.Caracteristica), ("GradoC", "G"), ("Prioridad", "P"), ("Objetivo", objetivo));
+            var cuatroId = Datos.IdEnFila(await Web.Get(cliente, "/Plan2/Index/" + planId), cuatro, "/Plan3/Index/");
             var dos = await Datos.Objetivo(cliente, planId, Datos.Unico("Objetivo"));
             // A meta's percentage is its share of entries at 100: the first objective's metas give 100 and 0.
-            foreach (var (objetivo, hecho) in new[] { (uno.Id, "1"), (uno.Id, "0"), (dos.Id, "1") })
+            foreach (var (objetivo, hecho) in new[] { (uno.Id, "1"), (uno.Id, "0"), (dos.Id, "1"), (cuatroId, "0") })
                 await Datos.Avance(cliente, await Datos.Meta(cliente, objetivo, Datos.Unico("Meta")), Datos.Unico("Indicador"), "Cumplimiento de una acción", hecho, "1");
             await Web.Get(cliente, "/Plan3/Index2/" + uno.Id);
             var id = await Datos.Seguimiento(cliente, planId);
@@ -49,11 +55,12 @@ namespace Proyecto.Tests
             var respuesta = await cliente.GetAsync("/Reportes/Index2?IdPlanHidden=" + id);
             Assert.Equal("application/pdf", respuesta.Content.Headers.ContentType?.MediaType);
             var texto = Regex.Replace(await Texto(await respuesta.Content.ReadAsByteArrayAsync()), "\\s+", " ");
-            Assert.Contains("Promedio por objetivo 50% ", texto);
-            Assert.Contains("Promedio por objetivo 100% ", texto);
-            Assert.Contains($"Factor {uno.Factor} Promedio: 50% Caracteristica: {uno.Caracteristica} Promedio: 50% ", texto);
+            Assert.Equal(new[] { "50", "0", "0", "100" }, Regex.Matches(texto, "Promedio por objetivo (\\S+)% ").Select(m => m.Groups[1].Value));
+            // The characteristic averages its three objectives (50, 0, 0).
+            Assert.Contains($"Factor {uno.Factor} Promedio: 16.66", texto);
+            Assert.Contains($"Caracteristica: {uno.Caracteristica} Promedio: 16.66", texto);
             Assert.Contains($"Factor {dos.Factor} Promedio: 100% Caracteristica: {dos.Caracteristica} Promedio: 100% ", texto);
-            Assert.Contains("Promedio de todos los factores 75% ", texto);
+            Assert.Contains("Promedio de todos los factores 58.33", texto);
         }
 
         [Fact]

@@ -298,10 +298,8 @@ namespace Proyecto.Controllers
                     {
                         cuantos6++;
                     }
-                    // If this objective has no Plan3 goals, y is 0 and the double division 0/0
-                    // yields NaN instead of throwing. That NaN is printed and then carried into
-                    // the factor averages below.
-                    var promedioPorObjetivo = promedioTotalMetas / y;
+                    // An objective with no Plan3 goals yet averages 0.
+                    var promedioPorObjetivo = y > 0 ? promedioTotalMetas / y : 0;
                     // One entry per objective. Objectives sharing a factor and characteristic are
                     // merged below.
                     Plan2Nuevo.Add(new MiObjeto
@@ -332,8 +330,8 @@ namespace Proyecto.Controllers
                     }
                     else
                     {
-                        // Si existe, se promedia el valor almacenado con el nuevo valor
-                        elementoExistente.Promedio = (elementoExistente.Promedio + item2.Valor) / 2;
+                        // Si existe, se promedian todos los valores de esa característica
+                        elementoExistente.Promedio = Plan2Nuevo.Where(o => o.Factor == item2.Factor && o.Llave == item2.Llave).Average(o => o.Valor);
                     }
                 }
                 // Calcular el promedio utilizando LINQ
@@ -358,8 +356,8 @@ namespace Proyecto.Controllers
                 }
                 // This is the mean of the factor averages, not of the objectives. Factors at 70
                 // and 90 give 80 however many characteristics each has. If the follow-up's plan
-                // has no Plan2 rows, facto stays 0 and the result is NaN.
-                var promedioTotalGeneral = promedioTotalFactores / facto;
+                // has no Plan2 rows, facto stays 0 and the result is 0.
+                var promedioTotalGeneral = facto > 0 ? promedioTotalFactores / facto : 0;
                 // The plan-level summary is added once per follow-up, after all factor blocks.
                 miCadena += "<br></br> <br></br> <h3><strong>Promedio de todos los factores</strong></h3> " + promedioTotalGeneral + "% <br></br> <br></br>";
             }
