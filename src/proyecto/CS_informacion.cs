@@ -5,7 +5,7 @@ namespace proyecto
     class CS_informacion
     {
         private string nom;
-        private int ced;
+        private long ced;
         private double val;
         private double mes;
         private double inte;
@@ -16,7 +16,7 @@ namespace proyecto
         /// Che is filled from the caller; CuMen must already be computed from valor, meses and
         /// interes.
         /// </summary>
-        public CS_informacion(string nombre,int cedula,double valor, double meses, double interes, bool check,double cMensual) {
+        public CS_informacion(string nombre,long cedula,double valor, double meses, double interes, bool check,double cMensual) {
             Nom = nombre;
             Ced = cedula;
             Val = valor;
@@ -27,10 +27,7 @@ namespace proyecto
         }
 
         public string Nom { get => nom; set => nom = value; }
-        /// <summary>
-        /// Stored as int, so an ID above Int32.MaxValue cannot be held here.
-        /// </summary>
-        public int Ced { get => ced; set => ced = value; }
+        public long Ced { get => ced; set => ced = value; }
         public double Val { get => val; set => val = value; }
         public double Mes { get => mes; set => mes = value; }
         public double Inte { get => inte; set => inte = value; }

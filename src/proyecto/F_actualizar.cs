@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace proyecto
@@ -48,26 +49,32 @@ namespace proyecto
             TB_cedula.Text = csInf.Ced.ToString();
             TB_valor.Text = csInf.Val.ToString();
             CB_meses.Text = csInf.Mes.ToString();
-            TB_interes.Text = csInf.Inte.ToString();
+            TB_interes.Text = csInf.Inte.ToString(CultureInfo.InvariantCulture);
             TB_valMen.Text = csInf.CuMen.ToString();
         }
         private void actualizacionDatos()
         {
             valorMensual();
             informacion.Nom = TB_nombre.Text;
-            informacion.Ced = int.Parse(TB_cedula.Text);
+            informacion.Ced = long.Parse(TB_cedula.Text);
             informacion.Val = double.Parse(TB_valor.Text);
             informacion.Mes = double.Parse(CB_meses.Text);
-            informacion.Inte = double.Parse(TB_interes.Text);
+            informacion.Inte = double.Parse(TB_interes.Text, CultureInfo.InvariantCulture);
             informacion.CuMen = double.Parse(TB_valMen.Text);
             informacion.Che = CB_activar.Checked;
         }
 
         private void BT_actualizar_Click(object sender, EventArgs e)
         {
-            
-            // Parsing throws on empty or non-numeric text, and the fields set before the throw
-            // stay changed.
+            if (TB_cedula.TextLength == 0 || TB_valor.TextLength == 0 || CB_meses.Text.Length == 0)
+            {
+                MessageBox.Show(Res.msjllenarCasilla, Res.msjError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (!CS_validacion.soloNumeros(TB_cedula.Text) || !CS_validacion.soloNumeros(TB_valor.Text) || !CS_validacion.soloNumeros(CB_meses.Text))
+            {
+                return;
+            }
             actualizacionDatos();
             
             // The card's labels are found by their designer names inside GB_informacion; renaming
@@ -84,7 +91,7 @@ namespace proyecto
         {
             double valor = double.Parse(TB_valor.Text);
             double meses = double.Parse(CB_meses.Text);
-            double interes = double.Parse(TB_interes.Text);
+            double interes = double.Parse(TB_interes.Text, CultureInfo.InvariantCulture);
 
             double interesVal= valor * interes;
 

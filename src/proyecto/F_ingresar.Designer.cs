@@ -75,7 +75,7 @@ namespace proyecto
         {
             double valorT = Double.Parse(TB_valor.Text);
             double meses = Double.Parse(CB_meses.Text);
-            double interes = Double.Parse(TB_interes.Text);
+            double interes = Double.Parse(TB_interes.Text, System.Globalization.CultureInfo.InvariantCulture);
 
             double divididoI = valorT * interes;
             cuotaMensual = (valorT + divididoI) / meses;
@@ -83,11 +83,11 @@ namespace proyecto
 
         private void incluirUsuario()
         {
-            if (valoresAgregados() && CS_validacion.soloNumeros(TB_cedula.Text) && CS_validacion.soloNumeros(TB_valor.Text))
+            if (valoresAgregados() && CS_validacion.soloNumeros(TB_cedula.Text) && CS_validacion.soloNumeros(TB_valor.Text) && CS_validacion.soloNumeros(CB_meses.Text))
             {
                 valorMensual();
-                CS_informacion misDatos = new CS_informacion(TB_nombre.Text, Int32.Parse(TB_cedula.Text), Double.Parse(TB_valor.Text),
-                Double.Parse(CB_meses.Text), Double.Parse(TB_interes.Text), false,cuotaMensual);
+                CS_informacion misDatos = new CS_informacion(TB_nombre.Text, Int64.Parse(TB_cedula.Text), Double.Parse(TB_valor.Text),
+                Double.Parse(CB_meses.Text), Double.Parse(TB_interes.Text, System.Globalization.CultureInfo.InvariantCulture), false,cuotaMensual);
                 UC_informacion uc = new UC_informacion(misDatos,cont+1, grafica);
                 this.panel1.Controls.Add(uc);
                 miuc.Add(uc);

@@ -27,6 +27,7 @@ namespace Escritorio.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         }
 
         static void Pump()
@@ -110,12 +111,18 @@ namespace Escritorio.Tests
         }
 
         [Theory]
-        [InlineData("", "123", "1000", "Por favor llenar la casilla")]
-        [InlineData("Ana", "12a", "1000", "SOLO SE ADMITEN NUMEROS")]
-        [InlineData("Ana", "12345678901", "1000", "SOLO ACEPTA 10 CARACTERES|Por favor llenar la casilla")]
-        public void EachInputErrorShowsItsOwnMessage(string nombre, string cedula, string valor, string messages)
+        [InlineData("", "123", "1000", "6", "Por favor llenar la casilla")]
+        [InlineData("Ana", "12a", "1000", "6", "SOLO SE ADMITEN NUMEROS")]
+        [InlineData("Ana", "123", "1000", "seis", "SOLO SE ADMITEN NUMEROS")]
+        [InlineData("Ana", "12345678901", "1000", "6", "SOLO ACEPTA 10 CARACTERES|Por favor llenar la casilla")]
+        public void EachInputErrorShowsItsOwnMessage(string nombre, string cedula, string valor, string meses, string messages)
         {
-            List<string> boxes = Add(nombre, cedula, valor, "6");
+            List<string> boxes = Boxes(() =>
+            {
+                Fill(nombre, cedula, valor, "6");
+                Find<ComboBox>(main, "CB_meses").Text = meses;
+                Find<Button>(main, "BT_ingresar").PerformClick();
+            });
 
             Assert.Equal(messages.Split('|').Select(m => "Por favor verifique la informacion|" + m), boxes);
             Assert.Empty(Cards);
@@ -127,12 +134,22 @@ namespace Escritorio.Tests
         public void EditingACardUpdatesItsLabelsBoxAndBar()
         {
             Add("Ana", "123", "1000", "6");
-            Add("Luis", "456", "500", "6");
+            Assert.Empty(Add("Luis", "2400000001", "500", "6"));
             UC_informacion card = Cards[1];
             Find<Button>(card, "BT_editar").PerformClick();
             Pump();
             F_actualizar edit = Open<F_actualizar>();
             Assert.Equal("Luis", Find<TextBox>(edit, "TB_nombre").Text);
+            Assert.Equal("2400000001", Find<TextBox>(edit, "TB_cedula").Text);
+
+            // A wrong field shows its message and leaves the card and the form as they were.
+            foreach (var wrong in new[] { "|Por favor llenar la casilla", "dos mil|SOLO SE ADMITEN NUMEROS" })
+            {
+                Find<TextBox>(edit, "TB_valor").Text = wrong.Split('|')[0];
+                Assert.Equal(new[] { "Por favor verifique la informacion|" + wrong.Split('|')[1] },
+                    Boxes(() => Find<Button>(edit, "BT_actualizar").PerformClick()));
+                Assert.Same(edit, Open<F_actualizar>());
+            }
 
             Find<TextBox>(edit, "TB_nombre").Text = "Luisa";
             Find<TextBox>(edit, "TB_valor").Text = "2000";
@@ -152,6 +169,22 @@ namespace Escritorio.Tests
             Find<Button>(card, "BT_editar").PerformClick();
             Pump();
             Assert.Equal(cuota, Find<TextBox>(Open<F_actualizar>(), "TB_valMen").Text);
+        }
+
+        [Fact]
+        public void ACommaCultureReadsTheRateWithItsPoint()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+            Add("Ana", "123", "1000", "6");
+            UC_informacion card = Cards.Single();
+            Assert.Equal(((1000 + 1000 * 0.1) / 6).ToString(), Find<Label>(card, "LB_rtacuotamen").Text);
+
+            Find<Button>(card, "BT_editar").PerformClick();
+            Pump();
+            F_actualizar edit = Open<F_actualizar>();
+            Find<ComboBox>(edit, "CB_meses").SelectedItem = "12";
+            Find<Button>(edit, "BT_actualizar").PerformClick();
+            Assert.Equal(((1000 + 1000 * 0.09) / 12).ToString(), Find<Label>(card, "LB_rtacuotamen").Text);
         }
 
         [Fact]
