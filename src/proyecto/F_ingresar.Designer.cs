@@ -77,8 +77,8 @@ namespace proyecto
             double meses = Double.Parse(CB_meses.Text);
             double interes = Double.Parse(TB_interes.Text, System.Globalization.CultureInfo.InvariantCulture);
 
-            double divididoI = valorT * interes;
-            cuotaMensual = (valorT + divididoI) / meses;
+            double interesVal = valorT * interes;
+            cuotaMensual = (valorT + interesVal) / meses;
         }
 
         private void incluirUsuario()
