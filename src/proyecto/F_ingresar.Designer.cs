@@ -31,7 +31,7 @@ namespace proyecto
 
         List<UC_informacion> miuc = new List<UC_informacion>();
         UC_grafica grafica = new UC_grafica();
-        int cont = 0, valor = 0;
+        int cont = 0, posicionY = 0;
 
         public F_ingresar()
         {
@@ -91,8 +91,8 @@ namespace proyecto
                 UC_informacion uc = new UC_informacion(misDatos,cont+1, grafica);
                 this.panel1.Controls.Add(uc);
                 miuc.Add(uc);
-                uc.Location = new System.Drawing.Point(1, valor);
-                valor = uc.Size.Height + valor;
+                uc.Location = new System.Drawing.Point(1, posicionY);
+                posicionY = uc.Size.Height + posicionY;
                 grafica.anadirValores(TB_nombre.Text, Double.Parse(TB_valor.Text));
                 grafica.UpdateChart(cont,TB_nombre.Text,Double.Parse(TB_valor.Text));
                 this.panel2.Controls.Add(grafica);
