@@ -35,14 +35,14 @@ namespace proyecto
         /// Keeps references to the card, its data, its activation box and the chart, so saving
         /// writes straight back to them.
         /// </summary>
-        internal F_actualizar(UC_informacion j,CS_informacion csInf,CheckBox cb, DLL_grafica.UC_grafica grafica)
+        internal F_actualizar(UC_informacion ucInformacion,CS_informacion csInf,CheckBox cb, DLL_grafica.UC_grafica grafica)
         {
             InitializeComponent();
             cBox = cb;
             informacion = csInf;
-            ucInf = j;
+            ucInf = ucInformacion;
             graficador = grafica;
-            cont = int.Parse(j.Controls["GB_informacion"].Controls["LB_numero"].Text) - 1;
+            cont = int.Parse(ucInformacion.Controls["GB_informacion"].Controls["LB_numero"].Text) - 1;
             //Mostrar los datos en los TextBox
             CB_activar.Checked = csInf.Che;
             TB_nombre.Text = csInf.Nom;
