@@ -21,7 +21,7 @@ namespace proyecto
                 Double.Parse(ingreso);
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 MessageBox.Show(Res.msjSoloNum, Res.msjError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
