@@ -92,7 +92,7 @@ namespace Proyecto.Controllers
                     Observaciones = collection["Observaciones"]
 
                 };
-                db.UpdatePEvSeguimiento(EvSeguimiento);
+                db.UpdateEvSeguimiento(EvSeguimiento);
                 return RedirectToAction("Index", "EvSeguimiento", new { id = idSeleccionado });
             }
             catch

@@ -88,7 +88,7 @@ namespace Proyecto.Controllers
                     Name = collection["Name"],
                 };
 
-                db.UpdatPrioridad(model);
+                db.UpdatePrioridad(model);
                 return RedirectToAction("Index");
             }
             catch

@@ -50,7 +50,7 @@ namespace Proyecto.Repositories
             Collection.InsertOneAsync(evSeguimiento).Wait();
         }
 
-        public void UpdatePEvSeguimiento(EvSeguimiento evSeguimiento)
+        public void UpdateEvSeguimiento(EvSeguimiento evSeguimiento)
         {
             // Replaces the whole stored document with the same Id; no match means no insert.
             var filter = Builders<EvSeguimiento>.Filter.Eq(s => s.Id, evSeguimiento.Id);

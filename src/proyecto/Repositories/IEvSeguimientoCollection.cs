@@ -8,6 +8,6 @@ namespace Proyecto.Repositories
         EvSeguimiento GetEvSeguimientoById(string id);
         List<EvSeguimiento> GetEvSeguimientoPorId(string id);
         void InsertEvSeguimiento(EvSeguimiento evSeguimiento);
-        void UpdatePEvSeguimiento(EvSeguimiento evSeguimiento);
+        void UpdateEvSeguimiento(EvSeguimiento evSeguimiento);
     }
 }

@@ -8,6 +8,6 @@ namespace Proyecto.Repositories
         List<Prioridad> GetAllPrioridades();
         Prioridad GetPrioridadById(string id);
         void InsertPrioridad(Prioridad prioridad);
-        void UpdatPrioridad(Prioridad prioridad);
+        void UpdatePrioridad(Prioridad prioridad);
     }
 }

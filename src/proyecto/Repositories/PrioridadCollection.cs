@@ -46,7 +46,7 @@ namespace Proyecto.Repositories
             Collection.InsertOneAsync(prioridad).Wait();
         }
 
-        public void UpdatPrioridad(Prioridad prioridad)
+        public void UpdatePrioridad(Prioridad prioridad)
         {
             // Replaces by Id only; no document is created when none matches.
             var fiters = Builders<Prioridad>.Filter.Eq(s => s.Id, prioridad.Id);
