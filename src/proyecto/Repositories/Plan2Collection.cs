@@ -56,8 +56,8 @@ namespace Proyecto.Repositories
 
         public void UpdatePlan2(Plan2 plan2)
         {
-            var fiters = Builders<Plan2>.Filter.Eq(s => s.Id, plan2.Id);
-            Collection.ReplaceOneAsync(fiters, plan2).Wait();
+            var filter = Builders<Plan2>.Filter.Eq(s => s.Id, plan2.Id);
+            Collection.ReplaceOneAsync(filter, plan2).Wait();
         }
     }
 }

@@ -55,8 +55,8 @@ namespace Proyecto.Repositories
 
         public void UpdatePlan3(Plan3 plan3)
         {
-            var fiters = Builders<Plan3>.Filter.Eq(s => s.Id, plan3.Id);
-            Collection.ReplaceOneAsync(fiters, plan3).Wait();
+            var filter = Builders<Plan3>.Filter.Eq(s => s.Id, plan3.Id);
+            Collection.ReplaceOneAsync(filter, plan3).Wait();
         }
     }
 }

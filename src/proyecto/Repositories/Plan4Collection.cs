@@ -56,8 +56,8 @@ namespace Proyecto.Repositories
 
         public void UpdatePlan4(Plan4 plan4)
         {
-            var fiters = Builders<Plan4>.Filter.Eq(s => s.Id, plan4.Id);
-            Collection.ReplaceOneAsync(fiters, plan4).Wait();
+            var filter = Builders<Plan4>.Filter.Eq(s => s.Id, plan4.Id);
+            Collection.ReplaceOneAsync(filter, plan4).Wait();
         }
     }
 }

@@ -49,8 +49,8 @@ namespace Proyecto.Repositories
         {
             // Matches on plan.Id; without upsert, an Id not stored leaves the collection
             // unchanged.
-            var fiters = Builders<Plan>.Filter.Eq(s => s.Id, plan.Id);
-            Collection.ReplaceOneAsync(fiters, plan).Wait();
+            var filter = Builders<Plan>.Filter.Eq(s => s.Id, plan.Id);
+            Collection.ReplaceOneAsync(filter, plan).Wait();
         }
     }
 }

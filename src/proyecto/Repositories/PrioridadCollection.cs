@@ -49,8 +49,8 @@ namespace Proyecto.Repositories
         public void UpdatePrioridad(Prioridad prioridad)
         {
             // Replaces by Id only; no document is created when none matches.
-            var fiters = Builders<Prioridad>.Filter.Eq(s => s.Id, prioridad.Id);
-            Collection.ReplaceOneAsync(fiters, prioridad).Wait();
+            var filter = Builders<Prioridad>.Filter.Eq(s => s.Id, prioridad.Id);
+            Collection.ReplaceOneAsync(filter, prioridad).Wait();
         }
 
     }

@@ -49,8 +49,8 @@ namespace Proyecto.Repositories
         {
             // The whole stored document is swapped for this one; with no match and no upsert,
             // nothing is written.
-            var fiters = Builders<Responsable>.Filter.Eq(s => s.Id, responsable.Id);
-            Collection.ReplaceOneAsync(fiters, responsable).Wait();
+            var filter = Builders<Responsable>.Filter.Eq(s => s.Id, responsable.Id);
+            Collection.ReplaceOneAsync(filter, responsable).Wait();
         }
 
     }
