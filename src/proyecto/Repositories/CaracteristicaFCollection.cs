@@ -28,15 +28,13 @@ namespace Proyecto.Repositories
         public List<CaracteristicaF> GetAllCaracteristicasF()
         {
             // An empty BsonDocument filter matches every document in the collection.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public CaracteristicaF GetCaracteristicaFById(string id)
         {
             // FirstAsync throws when no document has this id, rather than returning null.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
 
@@ -45,8 +43,7 @@ namespace Proyecto.Repositories
             var objectId = new ObjectId(id);
             // Children of one factor: all characteristics whose FactorId equals the given id,
             // empty list when none match.
-            var caracteristicaF = _repository.db.GetCollection<CaracteristicaF>("CaracteristicasF").AsQueryable().Where(f => f.FactorId == objectId).ToList();
-            return caracteristicaF;
+            return Collection.AsQueryable().Where(f => f.FactorId == objectId).ToList();
         }
 
         public void InsertCaracteristicaF(CaracteristicaF caracteristicaF)

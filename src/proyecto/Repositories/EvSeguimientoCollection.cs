@@ -27,23 +27,20 @@ namespace Proyecto.Repositories
         public List<EvSeguimiento> GetAllEvSeguimiento()
         {
             // An empty BsonDocument filter matches every evaluation in the collection.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public EvSeguimiento GetEvSeguimientoById(string id)
         {
             // FirstAsync throws when no document has this id instead of returning null.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public List<EvSeguimiento> GetEvSeguimientoPorId(string id)
         {
             var objectId = new ObjectId(id);
             // Evaluations whose Seguimiento2Id equals the given id; an empty list when none match.
-            var evSeguimiento = _repository.db.GetCollection<EvSeguimiento>("EvSeguimiento").AsQueryable().Where(f => f.Seguimiento2Id == objectId).ToList();
-            return evSeguimiento;
+            return Collection.AsQueryable().Where(f => f.Seguimiento2Id == objectId).ToList();
         }
         public void InsertEvSeguimiento(EvSeguimiento evSeguimiento)
         {

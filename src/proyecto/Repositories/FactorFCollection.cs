@@ -27,15 +27,13 @@ namespace Proyecto.Repositories
         public List<FactorF> GetAllFactorsF()
         {
             // An empty BsonDocument filter matches every factor.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public FactorF GetFactorFById(string id)
         {
             // FirstAsync throws when no document has this id.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public List<FactorF> GetFactoresPorId(string id)
@@ -43,8 +41,7 @@ namespace Proyecto.Repositories
             var objectId = new ObjectId(id);
             // Children of one guideline: factors whose LineamientoId equals the given id, empty
             // list if none.
-            var factorF = _repository.db.GetCollection<FactorF>("FactoresF").AsQueryable().Where(f => f.LineamientoId == objectId).ToList();
-            return factorF;
+            return Collection.AsQueryable().Where(f => f.LineamientoId == objectId).ToList();
         }
 
         public void InsertFactorF(FactorF factorF)

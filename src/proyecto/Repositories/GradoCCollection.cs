@@ -26,15 +26,13 @@ namespace Proyecto.Repositories
         public List<GradoC> GetAllGradosC()
         {
             // An empty BsonDocument filter matches every document.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public GradoC GetGradoCById(string id)
         {
             // FirstAsync throws when no document has this id.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertGradoC(GradoC gradoC)

@@ -27,15 +27,13 @@ namespace Proyecto.Repositories
         public List<LineamientoF> GetAllLineamientosF()
         {
             // An empty BsonDocument filter matches every guideline.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public LineamientoF GetLineamientoFById(string id)
         {
             // FirstAsync throws when no document has this id, rather than returning null.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertLineamientoF(LineamientoF lineamientoF)

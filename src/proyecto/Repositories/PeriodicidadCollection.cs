@@ -26,15 +26,13 @@ namespace Proyecto.Repositories
         public List<Periodicidad> GetAllPeriodicidades()
         {
             // An empty BsonDocument filter matches every periodicity.
-            var filter = Collection.Find(new BsonDocument()).ToListAsync();
-            return filter.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Periodicidad GetPeriodicidadById(string id)
         {
             // FirstAsync throws when no document has this id, rather than returning null.
-            var resultado = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return resultado.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertPeriodicidad(Periodicidad periodicidad)

@@ -29,24 +29,21 @@ namespace Proyecto.Repositories
 
         public List<Plan2> GetAllPlanes2()
         {
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Plan2 GetPlan2ById(string id)
         {
             // With no document for this id, First fails and Result rethrows that wrapped in an
             // AggregateException.
-            var returnPlan2 = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnPlan2.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public List<Plan2> GetPlanes2PorId(string id)
         {
             var objectId = new ObjectId(id);
             // Lists the Plan2 children of one Plan; the list is empty when none match.
-            var l = _repository.db.GetCollection<Plan2>("Plan2").AsQueryable().Where(f => f.PlanId == objectId).ToList();
-            return l;
+            return Collection.AsQueryable().Where(f => f.PlanId == objectId).ToList();
         }
 
         public void InsertPlan2(Plan2 plan2)

@@ -29,23 +29,20 @@ namespace Proyecto.Repositories
 
         public List<Plan3> GetAllPlanes3()
         {
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Plan3 GetPlan3ById(string id)
         {
             // Result blocks until First completes; a missing id surfaces as an AggregateException.
-            var returnPlan3 = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnPlan3.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public List<Plan3> GetPlanes3PorId(string id)
         {
             var objectId = new ObjectId(id);
             // Children of one Plan2, matched on Plan2Id; no match gives an empty list.
-            var l = _repository.db.GetCollection<Plan3>("Plan3").AsQueryable().Where(f => f.Plan2Id == objectId).ToList();
-            return l;
+            return Collection.AsQueryable().Where(f => f.Plan2Id == objectId).ToList();
         }
 
         public void InsertPlan3(Plan3 plan3)

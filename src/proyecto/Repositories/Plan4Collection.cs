@@ -29,24 +29,21 @@ namespace Proyecto.Repositories
 
         public List<Plan4> GetAllPlanes4()
         {
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Plan4 GetPlan4ById(string id)
         {
             // First requires a match, so an unknown id throws through Result as an
             // AggregateException.
-            var returnPlan4 = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnPlan4.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public List<Plan4> GetPlanes4PorId(string id)
         {
             var objectId = new ObjectId(id);
             // Filters on Plan3Id, so only direct children of that Plan3 are returned.
-            var l = _repository.db.GetCollection<Plan4>("Plan4").AsQueryable().Where(f => f.Plan3Id == objectId).ToList();
-            return l;
+            return Collection.AsQueryable().Where(f => f.Plan3Id == objectId).ToList();
         }
 
         public void InsertPlan4(Plan4 plan4)

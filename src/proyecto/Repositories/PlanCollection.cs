@@ -29,15 +29,13 @@ namespace Proyecto.Repositories
 
         public List<Plan> GetAllPlanes()
         {
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Plan GetPlanById(string id)
         {
             // Throws, wrapped in an AggregateException, when no plan has this id.
-            var returnPlan = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnPlan.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertPlan(Plan plan)

@@ -30,15 +30,13 @@ namespace Proyecto.Repositories
         public List<Prioridad> GetAllPrioridades()
         {
             // The empty filter matches every document; an empty collection yields an empty list.
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Prioridad GetPrioridadById(string id)
         {
             // A missing id makes First fail, rethrown by Result as an AggregateException.
-            var returnPrioridad = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnPrioridad.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertPrioridad(Prioridad prioridad)

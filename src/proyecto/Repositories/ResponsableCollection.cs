@@ -29,15 +29,13 @@ namespace Proyecto.Repositories
 
         public List<Responsable> GetAllResponsables()
         {
-            var response = Collection.Find(new BsonDocument()).ToListAsync();
-            return response.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Responsable GetResponsableById(string id)
         {
             // Result waits for First, which throws when no document carries this id.
-            var returnResponsable = Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync();
-            return returnResponsable.Result;
+            return Collection.Find(new BsonDocument { { "_id", new ObjectId(id) } }).FirstAsync().Result;
         }
 
         public void InsertResponsable(Responsable responsable)

@@ -29,20 +29,16 @@ namespace Proyecto.Repositories
 
         public List<Seguimiento2> GetAllSeguimiento2()
         {
-            var result = Collection.Find(new BsonDocument()).ToListAsync();
-
-            return result.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Seguimiento2 GetSeguimiento2ById(string id)
         {
-            var Filter = new BsonDocument();
-            Filter.Add("_id", new ObjectId(id));
+            var filter = new BsonDocument();
+            filter.Add("_id", new ObjectId(id));
             // FirstAsync fails when no document has this _id. Reading Result raises that as an
             // AggregateException instead of returning null.
-            var cursor = Collection.Find(Filter).FirstAsync();
-
-            return cursor.Result;
+            return Collection.Find(filter).FirstAsync().Result;
         }
 
         /// <summary>
@@ -52,11 +48,7 @@ namespace Proyecto.Repositories
         public List<Seguimiento2> GetSeguimientos2PorId(string id)
         {
             var plan3Id = new ObjectId(id);
-            var collection = _repository.db.GetCollection<Seguimiento2>("Seguimientos2");
-
-            var queryable = collection.AsQueryable();
-            var textResult = queryable.Where(f => f.Plan3Id == plan3Id).ToList();
-            return textResult;
+            return Collection.AsQueryable().Where(f => f.Plan3Id == plan3Id).ToList();
         }
 
         public void InsertSeguimiento2(Seguimiento2 seguimiento2)

@@ -28,19 +28,15 @@ namespace Proyecto.Repositories
 
         public List<Seguimiento> GetAllSeguimientos()
         {
-            var result = Collection.Find(new BsonDocument()).ToListAsync();
-
-            return result.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public Seguimiento GetSeguimientoById(string id)
         {
-            var Filter = new BsonDocument();
-            Filter.Add("_id", new ObjectId(id));
+            var filter = new BsonDocument();
+            filter.Add("_id", new ObjectId(id));
             // When nothing matches, this throws through Result instead of returning null.
-            var cursor = Collection.Find(Filter).FirstAsync();
-
-            return cursor.Result;
+            return Collection.Find(filter).FirstAsync().Result;
         }
 
         public void InsertSeguimiento(Seguimiento seguimiento)

@@ -26,20 +26,16 @@ namespace Proyecto.Repositories
 
         public List<SiglasP> GetAllSiglasP()
         {
-            var result = Collection.Find(new BsonDocument()).ToListAsync();
-
-            return result.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public SiglasP GetSiglasPById(string id)
         {
-            var Filter = new BsonDocument();
-            Filter.Add("_id", new ObjectId(id));
+            var filter = new BsonDocument();
+            filter.Add("_id", new ObjectId(id));
             // With no match, FirstAsync throws, and Result wraps the error in an
             // AggregateException.
-            var cursor = Collection.Find(Filter).FirstAsync();
-
-            return cursor.Result;
+            return Collection.Find(filter).FirstAsync().Result;
         }
 
         public void InsertSiglasP(SiglasP siglasP)

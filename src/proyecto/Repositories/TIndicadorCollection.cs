@@ -28,19 +28,15 @@ namespace Proyecto.Repositories
 
         public List<TIndicador> GetAllTIndicadores()
         {
-            var result = Collection.Find(new BsonDocument()).ToListAsync();
-
-            return result.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public TIndicador GetTIndicadorById(string id)
         {
-            var Filter = new BsonDocument();
-            Filter.Add("_id", new ObjectId(id));
+            var filter = new BsonDocument();
+            filter.Add("_id", new ObjectId(id));
             // Throws through Result when no indicator type has this _id.
-            var cursor = Collection.Find(Filter).FirstAsync();
-
-            return cursor.Result;
+            return Collection.Find(filter).FirstAsync().Result;
         }
 
         public void InsertTIndicador(TIndicador tIndicador)

@@ -28,19 +28,15 @@ namespace Proyecto.Repositories
 
         public List<TRecurso> GetAllTRecursos()
         {
-            var result = Collection.Find(new BsonDocument()).ToListAsync();
-
-            return result.Result;
+            return Collection.Find(new BsonDocument()).ToListAsync().Result;
         }
 
         public TRecurso GetTRecursoById(string id)
         {
-            var Filter = new BsonDocument();
-            Filter.Add("_id", new ObjectId(id));
+            var filter = new BsonDocument();
+            filter.Add("_id", new ObjectId(id));
             // With no match, FirstAsync throws instead of returning null.
-            var cursor = Collection.Find(Filter).FirstAsync();
-
-            return cursor.Result;
+            return Collection.Find(filter).FirstAsync().Result;
         }
 
         public void InsertTRecurso(TRecurso tRecurso)
