@@ -69,7 +69,7 @@ namespace Proyecto.Controllers
                 });
             }
             var comboBoxItems = new SelectList(selectListItems, "Value", "Text");
-            ViewBag.MiComboBox = comboBoxItems;
+            ViewBag.Lineamientos = comboBoxItems;
             return View();
         }
 
@@ -92,7 +92,7 @@ namespace Proyecto.Controllers
                 });
             }
             var comboBoxItems = new SelectList(selectListItems, "Value", "Text");
-            ViewBag.MiComboBox2 = comboBoxItems;
+            ViewBag.Factores = comboBoxItems;
             return View();
         }
 
@@ -111,7 +111,7 @@ namespace Proyecto.Controllers
                 selectListItems.Add(document["Description"].ToString());
             }
             var comboBoxItems = new SelectList(selectListItems);
-            ViewBag.MiComboBox3 = comboBoxItems;
+            ViewBag.Caracteristicas = comboBoxItems;
 
             var collection2 = database.GetCollection<BsonDocument>("GradoC");
             var documents2 = collection2.Find(Builders<BsonDocument>.Filter.Empty).ToList();
@@ -121,7 +121,7 @@ namespace Proyecto.Controllers
                 selectListItems2.Add(document2["Name"].ToString());
             }
             var comboBoxItems2 = new SelectList(selectListItems2);
-            ViewBag.MiComboBox4 = comboBoxItems2;
+            ViewBag.GradosC = comboBoxItems2;
 
             var collection3 = database.GetCollection<BsonDocument>("Prioridad");
             var documents3 = collection3.Find(Builders<BsonDocument>.Filter.Empty).ToList();
@@ -131,7 +131,7 @@ namespace Proyecto.Controllers
                 selectListItems3.Add(document3["Name"].ToString());
             }
             var comboBoxItems3 = new SelectList(selectListItems3);
-            ViewBag.MiComboBox5 = comboBoxItems3;
+            ViewBag.Prioridades = comboBoxItems3;
             return View();
         }
 
@@ -216,7 +216,7 @@ namespace Proyecto.Controllers
                 selectListItems2.Add(document2["Name"].ToString());
             }
             var comboBoxItems2 = new SelectList(selectListItems2);
-            ViewBag.MiComboBox4 = comboBoxItems2;
+            ViewBag.GradosC = comboBoxItems2;
 
             var collection3 = database.GetCollection<BsonDocument>("Prioridad");
             var documents3 = collection3.Find(Builders<BsonDocument>.Filter.Empty).ToList();
@@ -226,7 +226,7 @@ namespace Proyecto.Controllers
                 selectListItems3.Add(document3["Name"].ToString());
             }
             var comboBoxItems3 = new SelectList(selectListItems3);
-            ViewBag.MiComboBox5 = comboBoxItems3;
+            ViewBag.Prioridades = comboBoxItems3;
             Plan2 planes = db.GetPlan2ById(id);
             return View(planes);
         }

@@ -62,7 +62,7 @@ namespace Proyecto.Controllers
             var selectList1 = new SelectList(values1);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox1 = selectList1;
+            ViewBag.TiposIndicador = selectList1;
 
             //Contacto de recurso
             var col2 = database2.GetCollection<BsonDocument>("TRecurso");
@@ -79,7 +79,7 @@ namespace Proyecto.Controllers
             var selectList2 = new SelectList(values2);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox2 = selectList2;
+            ViewBag.TiposRecurso = selectList2;
 
             //Contacto de periodo
             var col3 = database2.GetCollection<BsonDocument>("Periodicidad");
@@ -96,7 +96,7 @@ namespace Proyecto.Controllers
             var selectList3 = new SelectList(values3);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox3 = selectList3;
+            ViewBag.Periodicidades = selectList3;
 
 
             return View();
@@ -155,7 +155,7 @@ namespace Proyecto.Controllers
             var selectList1 = new SelectList(values1);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox1 = selectList1;
+            ViewBag.TiposIndicador = selectList1;
 
             //Contacto de recurso
             var col2 = database2.GetCollection<BsonDocument>("TRecurso");
@@ -172,7 +172,7 @@ namespace Proyecto.Controllers
             var selectList2 = new SelectList(values2);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox2 = selectList2;
+            ViewBag.TiposRecurso = selectList2;
 
             //Contacto de periodo
             var col3 = database2.GetCollection<BsonDocument>("Periodicidad");
@@ -189,7 +189,7 @@ namespace Proyecto.Controllers
             var selectList3 = new SelectList(values3);
 
             // Asignar el SelectList a una propiedad en ViewData
-            ViewBag.MiComboBox3 = selectList3;
+            ViewBag.Periodicidades = selectList3;
 
             return View(p);
         }

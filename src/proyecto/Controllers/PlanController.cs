@@ -124,7 +124,7 @@ namespace Proyecto.Controllers
             var responsablesList = new SelectList(nombresResponsables);
 
             // Pasa el SelectList a la vista
-            ViewBag.MiComboBox = responsablesList;
+            ViewBag.NombresResponsables = responsablesList;
 
 
             ///sigla de periódo
@@ -143,7 +143,7 @@ namespace Proyecto.Controllers
             var uchu = new SelectList(nombres);
 
             // Pasa el SelectList a la vista
-            ViewBag.MiComboBox5 = uchu;
+            ViewBag.Siglas = uchu;
 
             return View();
         }

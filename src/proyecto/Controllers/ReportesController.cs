@@ -175,7 +175,7 @@ namespace Proyecto.Controllers
                     }
                 );
             }
-            ViewBag.MiComboBox = comboData;
+            ViewBag.Planes = comboData;
             return View();
         }
         /// <summary>
@@ -201,7 +201,7 @@ namespace Proyecto.Controllers
                     }
                 );
             }
-            ViewBag.MiComboBox = comboData;
+            ViewBag.Seguimientos = comboData;
             return View();
         }
         /// <summary>

@@ -72,7 +72,7 @@ namespace Proyecto.Controllers
             }
             SelectList items3 = new SelectList(items, "Value", "Text");
             SelectList items4 = new SelectList(items2, "Value", "Text");
-            ViewBag.MiComboBox2 = items3; ViewBag.MiComboBox3 = items4;
+            ViewBag.Indicadores = items3; ViewBag.TiposIndicador = items4;
             return View();
         }
 

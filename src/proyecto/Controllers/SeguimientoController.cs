@@ -53,7 +53,7 @@ namespace Proyecto.Controllers
             }
             SelectList items2 = new SelectList(items, "Value", "Text");
 
-            ViewBag.MiComboBox = items2;
+            ViewBag.Planes = items2;
 
             return View();
         }
