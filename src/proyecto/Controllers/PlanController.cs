@@ -51,27 +51,21 @@ namespace Proyecto.Controllers
         // GET: PlanController
         public ActionResult Index()
         {
-            var model = new List<Plan>();
-
-            model = db.GetAllPlanes();
+            var model = db.GetAllPlanes();
 
             return View(model);
         }
 
         public ActionResult Index2()
         {
-            var model = new List<Plan>();
-
-            model = db.GetAllPlanes();
+            var model = db.GetAllPlanes();
 
             return View(model);
         }
 
         public ActionResult Index3()
         {
-            var model = new List<Plan>();
-
-            model = db.GetAllPlanes();
+            var model = db.GetAllPlanes();
 
             return View(model);
         }
@@ -80,9 +74,7 @@ namespace Proyecto.Controllers
 
         public ActionResult Index4()
         {
-            var model = new List<Plan>();
-
-            model = db.GetAllPlanes();
+            var model = db.GetAllPlanes();
 
             return View(model);
         }
@@ -91,11 +83,7 @@ namespace Proyecto.Controllers
         public ActionResult Details(string id)
         {
 
-            var model = new Plan();
-
-
-
-            model = db.GetPlanById(id);
+            var model = db.GetPlanById(id);
 
 
             return View(model);
@@ -111,13 +99,13 @@ namespace Proyecto.Controllers
             var db = client.GetDatabase("Tesis");
             var collection2 = db.GetCollection<BsonDocument>("Responsable");
 
-            var users2 = collection2.Find(Builders<BsonDocument>.Filter.Empty).ToList();
+            var responsables = collection2.Find(Builders<BsonDocument>.Filter.Empty).ToList();
             var nombresResponsables = new List<string>();
 
             // Itera sobre los documentos y agrega los nombres a la lista
-            foreach (var user in users2)
+            foreach (var responsable in responsables)
             {
-                nombresResponsables.Add(user["Name"].ToString());
+                nombresResponsables.Add(responsable["Name"].ToString());
             }
 
             // Crea el SelectList con los nombres almacenados en la lista
@@ -130,20 +118,20 @@ namespace Proyecto.Controllers
             ///sigla de periódo
 
             var collection = db.GetCollection<BsonDocument>("SiglasP");
-            var users = collection.Find(Builders<BsonDocument>.Filter.Empty).ToList();
-            var nombres = new List<string>();
+            var siglasP = collection.Find(Builders<BsonDocument>.Filter.Empty).ToList();
+            var siglas = new List<string>();
 
             // Itera sobre los documentos y agrega los nombres a la lista
-            foreach (var user in users)
+            foreach (var sigla in siglasP)
             {
-                nombres.Add(user["Sigla"].ToString());
+                siglas.Add(sigla["Sigla"].ToString());
             }
 
             // Crea el SelectList con los nombres almacenados en la lista
-            var uchu = new SelectList(nombres);
+            var siglasList = new SelectList(siglas);
 
             // Pasa el SelectList a la vista
-            ViewBag.Siglas = uchu;
+            ViewBag.Siglas = siglasList;
 
             return View();
         }

@@ -13,9 +13,7 @@ namespace Proyecto.Controllers
         // GET: PrioridadController
         public ActionResult Index()
         {
-            var model = new List<Prioridad>();
-
-            model = db.GetAllPrioridades();
+            var model = db.GetAllPrioridades();
 
 
             return View(model);
@@ -24,10 +22,7 @@ namespace Proyecto.Controllers
         // GET: PrioridadController/Details/5
         public ActionResult Details(string id)
         {
-            var model = new Prioridad();
-
-
-            model = db.GetPrioridadById(id);
+            var model = db.GetPrioridadById(id);
 
 
             return View(model);
