@@ -96,8 +96,8 @@ namespace Proyecto.Controllers
 
 
             var client = new MongoClient(MongoDBRepository.Config.ConnectionString);
-            var db = client.GetDatabase("Tesis");
-            var collection2 = db.GetCollection<BsonDocument>("Responsable");
+            var database = client.GetDatabase("Tesis");
+            var collection2 = database.GetCollection<BsonDocument>("Responsable");
 
             var responsables = collection2.Find(Builders<BsonDocument>.Filter.Empty).ToList();
             var nombresResponsables = new List<string>();
@@ -117,7 +117,7 @@ namespace Proyecto.Controllers
 
             ///sigla de periódo
 
-            var collection = db.GetCollection<BsonDocument>("SiglasP");
+            var collection = database.GetCollection<BsonDocument>("SiglasP");
             var siglasP = collection.Find(Builders<BsonDocument>.Filter.Empty).ToList();
             var siglas = new List<string>();
 

@@ -49,8 +49,8 @@ namespace Proyecto.Controllers
         {
             TempData["idSeleccionado"] = id;
             MongoClient cliente = new MongoClient(MongoDBRepository.Config.ConnectionString);
-            IMongoDatabase db = cliente.GetDatabase("Tesis");
-            IMongoCollection<BsonDocument> coleccion = db.GetCollection<BsonDocument>("Plan4");
+            IMongoDatabase baseDatos = cliente.GetDatabase("Tesis");
+            IMongoCollection<BsonDocument> coleccion = baseDatos.GetCollection<BsonDocument>("Plan4");
             FilterDefinition<BsonDocument> filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(id));
             List<BsonDocument> documentos = coleccion.Find(filter).ToList();
 

@@ -36,8 +36,8 @@ namespace Proyecto.Controllers
         public ActionResult Create()
         {
             MongoClient cliente = new MongoClient(MongoDBRepository.Config.ConnectionString);
-            IMongoDatabase db = cliente.GetDatabase("Tesis");
-            IMongoCollection<BsonDocument> coleccion = db.GetCollection<BsonDocument>("Plan");
+            IMongoDatabase baseDatos = cliente.GetDatabase("Tesis");
+            IMongoCollection<BsonDocument> coleccion = baseDatos.GetCollection<BsonDocument>("Plan");
 
             List<BsonDocument> documentos = coleccion.Find(Builders<BsonDocument>.Filter.Empty).ToList();
 
