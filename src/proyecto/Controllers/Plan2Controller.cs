@@ -142,9 +142,9 @@ namespace Proyecto.Controllers
         {
             try
             {
-                TempData["TextoSeleccionado1"] = collection["LineamientoTexto"];
-                string textoselec = collection["Lineamiento"];            
-                return RedirectToAction("Create2", "Plan2", new { id = textoselec });
+                TempData["LineamientoTexto"] = collection["LineamientoTexto"];
+                string lineamientoId = collection["Lineamiento"];            
+                return RedirectToAction("Create2", "Plan2", new { id = lineamientoId });
             }
             catch
             {
@@ -158,9 +158,9 @@ namespace Proyecto.Controllers
         {
             try
             {
-                TempData["TextoSeleccionado2"] = collection["FactorTexto"];
-                string textoselec = collection["Factor"];
-                return RedirectToAction("Create3", "Plan2", new { id = textoselec });
+                TempData["FactorTexto"] = collection["FactorTexto"];
+                string factorId = collection["Factor"];
+                return RedirectToAction("Create3", "Plan2", new { id = factorId });
             }
             catch
             {
@@ -174,10 +174,10 @@ namespace Proyecto.Controllers
         {
             string idSeleccionado = (string)TempData.Peek("idSeleccionado");
             ObjectId planid = ObjectId.Parse(idSeleccionado);
-            string[] destrings = (string[])TempData.Peek("TextoSeleccionado1");
-            string tl = destrings[0];
-            string[] destrings2= (string[])TempData.Peek("TextoSeleccionado2");
-            string ta = destrings2[0];
+            string[] textosLineamiento = (string[])TempData.Peek("LineamientoTexto");
+            string lineamiento = textosLineamiento[0];
+            string[] textosFactor = (string[])TempData.Peek("FactorTexto");
+            string factor = textosFactor[0];
 
 
             try
@@ -185,8 +185,8 @@ namespace Proyecto.Controllers
                 Plan2 plan2 = new Plan2()
                 {
                     PlanId = planid,
-                    Lineamiento = tl,
-                    Factor = ta,
+                    Lineamiento = lineamiento,
+                    Factor = factor,
                     Caracteristica = collection["Caracteristica"],
                     GradoC = collection["GradoC"],
                     Prioridad = collection["Prioridad"],
@@ -250,16 +250,16 @@ namespace Proyecto.Controllers
                 var result = collectionPlan2.Find(filter).Project(projection).FirstOrDefault();
                 if (result != null)
                 {
-                    string tl = result.GetValue("Lineamiento").ToString();
-                    string ta = result.GetValue("Factor").ToString();
-                    string tam = result.GetValue("Caracteristica").ToString();
+                    string lineamiento = result.GetValue("Lineamiento").ToString();
+                    string factor = result.GetValue("Factor").ToString();
+                    string caracteristica = result.GetValue("Caracteristica").ToString();
                     Plan2 plan2 = new Plan2()
                     {
                         Id = new ObjectId(id),
                         PlanId = new ObjectId(idSeleccionado),
-                        Lineamiento = tl,
-                        Factor = ta,
-                        Caracteristica = tam,
+                        Lineamiento = lineamiento,
+                        Factor = factor,
+                        Caracteristica = caracteristica,
                         GradoC = collection["GradoC"],
                         Prioridad = collection["Prioridad"],
                         Objetivo = collection["Objetivo"]
