@@ -41,10 +41,10 @@ namespace Proyecto.Controllers
                 idList.Add(document["_id"].ToString());
             }
 
-            foreach (string id2 in idList)
+            foreach (string plan3Id in idList)
             {
                 var collection2 = database.GetCollection<BsonDocument>("Seguimientos2");
-                var filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(id2));
+                var filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(plan3Id));
                 var documents2 = collection2.Find(filter).ToList();
                 List<string> avanceList = new List<string>();
 
@@ -54,35 +54,35 @@ namespace Proyecto.Controllers
                 }
 
                 double totalCompletos = 0;
-                double totalCompletosEntreTotal = 0;
-                foreach (string avance2 in avanceList)
+                double total = 0;
+                foreach (string avance in avanceList)
                 {
-                    if (double.Parse(avance2) == 100)
+                    if (double.Parse(avance) == 100)
                     {
                         totalCompletos++;
                     }
-                    totalCompletosEntreTotal++;
+                    total++;
                 }
 
-                double porcentajePIT = (totalCompletos / totalCompletosEntreTotal) * 100;
+                double porcentaje = (totalCompletos / total) * 100;
 
-                int porcentajePIT2 = (int)Math.Round(porcentajePIT);
+                int porcentajeRedondeado = (int)Math.Round(porcentaje);
 
-                var pitCollection = database.GetCollection<Plan3>("Plan3");
+                var plan3Collection = database.GetCollection<Plan3>("Plan3");
 
-                if (porcentajePIT2 >= 0)
+                if (porcentajeRedondeado >= 0)
                 {
-                    var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, porcentajePIT2);
-                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(id2));
+                    var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, porcentajeRedondeado);
+                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(plan3Id));
 
-                    pitCollection.UpdateOne(filter2, update);
+                    plan3Collection.UpdateOne(filter2, update);
                 }
                 else
                 {
                     var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, 0);
-                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(id2));
+                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(plan3Id));
 
-                    pitCollection.UpdateOne(filter2, update);
+                    plan3Collection.UpdateOne(filter2, update);
                 }
             }
 
@@ -107,10 +107,10 @@ namespace Proyecto.Controllers
                 idList.Add(document["_id"].ToString());
             }
 
-            foreach (string id2 in idList)
+            foreach (string plan3Id in idList)
             {
                 var collection2 = database.GetCollection<BsonDocument>("Seguimientos2");
-                var filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(id2));
+                var filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(plan3Id));
                 var documents2 = collection2.Find(filter).ToList();
                 List<string> avanceList = new List<string>();
 
@@ -120,35 +120,35 @@ namespace Proyecto.Controllers
                 }
 
                 double totalCompletos = 0;
-                double totalCompletosEntreTotal = 0;
-                foreach (string avance2 in avanceList)
+                double total = 0;
+                foreach (string avance in avanceList)
                 {
-                    if (double.Parse(avance2) == 100)
+                    if (double.Parse(avance) == 100)
                     {
                         totalCompletos++;
                     }
-                    totalCompletosEntreTotal++;
+                    total++;
                 }
 
-                double porcentajePIT = (totalCompletos / totalCompletosEntreTotal) * 100;
+                double porcentaje = (totalCompletos / total) * 100;
 
-                int porcentajePIT2 = (int)Math.Round(porcentajePIT);
+                int porcentajeRedondeado = (int)Math.Round(porcentaje);
 
-                var pitCollection = database.GetCollection<Plan3>("Plan3");
+                var plan3Collection = database.GetCollection<Plan3>("Plan3");
 
-                if (porcentajePIT2 >= 0)
+                if (porcentajeRedondeado >= 0)
                 {
-                    var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, porcentajePIT2);
-                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(id2));
+                    var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, porcentajeRedondeado);
+                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(plan3Id));
 
-                    pitCollection.UpdateOne(filter2, update);
+                    plan3Collection.UpdateOne(filter2, update);
                 }
                 else
                 {
                     var update = Builders<Plan3>.Update.Set(x => x.Porcentaje, 0);
-                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(id2));
+                    var filter2 = Builders<Plan3>.Filter.Eq("_id", ObjectId.Parse(plan3Id));
 
-                    pitCollection.UpdateOne(filter2, update);
+                    plan3Collection.UpdateOne(filter2, update);
                 }
             }
 
@@ -159,8 +159,8 @@ namespace Proyecto.Controllers
         // GET: Plan3Controller/Details/5
         public ActionResult Details(string id)
         {
-            Plan3 pit = db.GetPlan3ById(id);
-            return View(pit);
+            Plan3 plan3 = db.GetPlan3ById(id);
+            return View(plan3);
         }
 
         // GET: Plan3Controller/Create
@@ -178,13 +178,13 @@ namespace Proyecto.Controllers
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
             try
             {
-                Plan3 pit = new Plan3
+                Plan3 plan3 = new Plan3
                 {
                     Plan2Id = idSeleccionadoObjectId,
-                    Name = (string)collection["Name"],
-                    Description = (string)collection["Description"]
+                    Name = collection["Name"],
+                    Description = collection["Description"]
                 };
-                db.InsertPlan3(pit);
+                db.InsertPlan3(plan3);
                 return RedirectToAction("Index", "Plan3", new { id = idSeleccionado });
             }
             catch
@@ -196,9 +196,9 @@ namespace Proyecto.Controllers
         // GET: Plan3Controller/Edit/5
         public ActionResult Edit(string id)
         {
-            Plan3 pit = db.GetPlan3ById(id);
+            Plan3 plan3 = db.GetPlan3ById(id);
 
-            return View(pit);
+            return View(plan3);
         }
 
         // POST: Plan3Controller/Edit/5
@@ -210,14 +210,14 @@ namespace Proyecto.Controllers
             ObjectId idSeleccionadoObjectId = ObjectId.Parse(idSeleccionado);
             try
             {
-                Plan3 pit = new Plan3
+                Plan3 plan3 = new Plan3
                 {
                     Id = new ObjectId(id),
                     Plan2Id = idSeleccionadoObjectId,
-                    Name = (string)collection["Name"],
-                    Description = (string)collection["Description"]
+                    Name = collection["Name"],
+                    Description = collection["Description"]
                 };
-                db.UpdatePlan3(pit);
+                db.UpdatePlan3(plan3);
                 return RedirectToAction("Index", "Plan3", new { id = idSeleccionado });
             }
             catch
@@ -229,8 +229,8 @@ namespace Proyecto.Controllers
         // GET: Plan3Controller/Delete/5
         public ActionResult Delete(string id)
         {
-            Plan3 pit = db.GetPlan3ById(id);
-            return View(pit);
+            Plan3 plan3 = db.GetPlan3ById(id);
+            return View(plan3);
         }
 
         // POST: Plan3Controller/Delete/5
