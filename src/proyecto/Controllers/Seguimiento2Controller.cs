@@ -54,25 +54,24 @@ namespace Proyecto.Controllers
             FilterDefinition<BsonDocument> filter = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(id));
             List<BsonDocument> documentos = coleccion.Find(filter).ToList();
 
-            List<SelectListItem> items = new List<SelectListItem>();
-            List<SelectListItem> items2 = new();
+            List<SelectListItem> indicadores = new List<SelectListItem>();
+            List<SelectListItem> tipos = new();
             foreach (BsonDocument documento in documentos)
             {
-                items.Add(new SelectListItem()
+                indicadores.Add(new SelectListItem()
                 {
                     Value = documento["_id"].ToString(),
                     Text = documento["Indicador"].ToString(),
                 });
 
-                items2.Add(new SelectListItem
+                tipos.Add(new SelectListItem
                 {
                     Value = documento["_id"].ToString(),
                     Text = documento["TipoIndicador"].ToString(),
-                }); ;
+                });
             }
-            SelectList items3 = new SelectList(items, "Value", "Text");
-            SelectList items4 = new SelectList(items2, "Value", "Text");
-            ViewBag.Indicadores = items3; ViewBag.TiposIndicador = items4;
+            ViewBag.Indicadores = new SelectList(indicadores, "Value", "Text");
+            ViewBag.TiposIndicador = new SelectList(tipos, "Value", "Text");
             return View();
         }
 
@@ -89,56 +88,56 @@ namespace Proyecto.Controllers
                 double calculo;
                 if (collection["TipoIndicadorText"] == "Numerador/Denominador")
                 {
-                    calculo = ((double.Parse(collection["Porcentaje"]))/(double.Parse(collection["AvanceMeta"])))*100;
+                    calculo = double.Parse(collection["Porcentaje"]) / double.Parse(collection["AvanceMeta"]) * 100;
                 }
                 else if (collection["TipoIndicadorText"] == "Número")
                 {
-                    calculo = ((double.Parse(collection["Porcentaje"])) / (double.Parse(collection["AvanceMeta"]))) * 100;
+                    calculo = double.Parse(collection["Porcentaje"]) / double.Parse(collection["AvanceMeta"]) * 100;
                 }
                 else if (collection["TipoIndicadorText"] == "Cumplimiento de una acción")
                 {
 
-                    if ((double.Parse(collection["Porcentaje"])) == 1)
+                    if (double.Parse(collection["Porcentaje"]) == 1)
                     {
-                        calculo = ((100));
+                        calculo = 100;
                     }
                     else
                     {
-                        calculo = ((0));
+                        calculo = 0;
                     }
                 }
                 else if (collection["TipoIndicadorText"] == "Evolución")
                 {
-                    calculo = ((double.Parse(collection["Porcentaje"])) / (double.Parse(collection["AvanceMeta"]))) * 100;
+                    calculo = double.Parse(collection["Porcentaje"]) / double.Parse(collection["AvanceMeta"]) * 100;
                 }
                 else
                 {
-                    calculo = ((double.Parse(collection["Porcentaje"])) / (double.Parse(collection["AvanceMeta"]))) * 100;
+                    calculo = double.Parse(collection["Porcentaje"]) / double.Parse(collection["AvanceMeta"]) * 100;
                 }
-                double calculoPrecisionMeta = (((calculo) / (double.Parse(collection["PorcentajeMeta"]))) * 100);
+                double calculoPrecisionMeta = calculo / double.Parse(collection["PorcentajeMeta"]) * 100;
                 if (calculoPrecisionMeta >= 100)
                 {
                     calculoPrecisionMeta = 100;
                 }
-                var IEP = "";
+                var estadoEjecucion = "";
                 if (calculoPrecisionMeta >= 100)
                 {
-                    IEP = "Meta lograda";
+                    estadoEjecucion = "Meta lograda";
                 }
                 else if (calculoPrecisionMeta < 100 & calculoPrecisionMeta >= 50)
                 {
-                    IEP = "Meta lograda parcialmente";
+                    estadoEjecucion = "Meta lograda parcialmente";
                 }
                 else if (calculoPrecisionMeta < 50)
                 {
-                    IEP = "Meta sin alcanzar";
+                    estadoEjecucion = "Meta sin alcanzar";
                 }
                 var seguimiento2 = new Seguimiento2
                 {
                     Plan3Id = idObjeto,
                     NameIndicador = collection["NameIndicadorText"],
                     TipoIndicador = collection["TipoIndicadorText"],
-                    EstadoEjecucion = IEP,
+                    EstadoEjecucion = estadoEjecucion,
                     PorcentajeMeta = double.Parse(collection["PorcentajeMeta"]),
                     Porcentaje = Math.Round(calculo, 2),
                     AvanceMeta = Math.Round(calculoPrecisionMeta, 2),

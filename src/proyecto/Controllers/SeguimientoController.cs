@@ -41,19 +41,17 @@ namespace Proyecto.Controllers
 
             List<BsonDocument> documentos = coleccion.Find(Builders<BsonDocument>.Filter.Empty).ToList();
 
-            List<SelectListItem> items = new List<SelectListItem>();
+            List<SelectListItem> planes = new List<SelectListItem>();
 
             foreach (BsonDocument documento in documentos)
             {
-                items.Add(new SelectListItem()
+                planes.Add(new SelectListItem()
                 {
                     Value = documento["_id"].ToString(),
                     Text = documento["IdPlan"].ToString(),
                 });
             }
-            SelectList items2 = new SelectList(items, "Value", "Text");
-
-            ViewBag.Planes = items2;
+            ViewBag.Planes = new SelectList(planes, "Value", "Text");
 
             return View();
         }
