@@ -27,17 +27,17 @@ namespace Proyecto.Controllers
         }
     }
 
-    public class MiObjeto
+    public class PromedioObjetivo
     {
         public string Factor { get; set; }
         public string Llave { get; set; }
         public double Valor { get; set; }
     }
 
-    public class MiObjeto2 
+    public class CaracteristicasFactor
     {
         public string Llave { get; set; }
-        public List<MiObjeto> ListaCaracteristicas { get; set; }
+        public List<PromedioObjetivo> ListaCaracteristicas { get; set; }
     }
 
     public class FactorCaracteristica

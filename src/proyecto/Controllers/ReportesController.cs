@@ -188,10 +188,10 @@ namespace Proyecto.Controllers
             var database = client.GetDatabase("Tesis");
             var collection = database.GetCollection<BsonDocument>("Seguimientos");
             var filter = new BsonDocument();
-            List<BsonDocument> Plan = collection.Find(filter).ToList();
+            List<BsonDocument> seguimientos = collection.Find(filter).ToList();
             //combobox
             List<SelectListItem> comboData = new List<SelectListItem>();
-            foreach (var d in Plan)
+            foreach (var d in seguimientos)
             {
                 comboData.Add(
                     new SelectListItem
@@ -216,11 +216,11 @@ namespace Proyecto.Controllers
             var mi_db = clienteMongo.GetDatabase("Tesis");
             var miColeccion = mi_db.GetCollection<BsonDocument>("Seguimientos");
             var filter = Builders<BsonDocument>.Filter.Eq("_id", ObjectId.Parse(IdPlanHidden));
-            List<BsonDocument> Plan = miColeccion.Find(filter).ToList();
+            List<BsonDocument> seguimientos = miColeccion.Find(filter).ToList();
             // If no follow-up matches the id, this stays empty and the PDF holds only the fixed
             // heading.
             string miCadena = "";
-            foreach (var item in Plan)
+            foreach (var item in seguimientos)
             {
                 miCadena += "<h3><strong>Id del plan</strong></h3> " + item["NamePlan"].ToString() + "<br></br>";
                 miCadena += "<h3><strong>Fecha de seguimiento</strong></h3> " + item["FechaS"].ToString() + "<br></br>";
@@ -232,17 +232,11 @@ namespace Proyecto.Controllers
                 List<BsonDocument> Plan2 = collection2.Find(filter2).ToList();
                 //cuanos seguimientos hay dentro de ese plan
                 var cuantos = collection2.CountDocuments(filter2);
-                double x = 0;
-                double promedio0 = 0;
-                List<MiObjeto>Plan2Nuevo = new List<MiObjeto>();
-                List<MiObjeto> listaTemporal = new List<MiObjeto>();
-                List<MiObjeto2> listaTemporal2 = new List<MiObjeto2>();
-                int xd = 0;
+                List<PromedioObjetivo> promediosObjetivos = new List<PromedioObjetivo>();
+                List<PromedioObjetivo> listaTemporal = new List<PromedioObjetivo>();
+                List<CaracteristicasFactor> listaTemporal2 = new List<CaracteristicasFactor>();
                 foreach (var plan2 in Plan2)
                 {
-                    xd++;
-                    x++;
-                    double promedioMetas = 0;
                     miCadena += "<h1 style=\"color: #FF1500;\">______________________________________</h1><br></br>";
                     miCadena += "<h3><strong>Lineamiento</strong></h3> " + plan2["Lineamiento"].ToString() + "<br></br><br></br>";
                     miCadena += "<h3><strong>Factor</strong></h3> " + plan2["Factor"].ToString() + "<br></br><br></br>";
@@ -266,20 +260,20 @@ namespace Proyecto.Controllers
                         miCadena += "<h1 style=\"color: #007bff;\">-----------------------------------------------------------------</h1>";
                         miCadena += "<h3><strong>Meta </strong></h3> " + plan3["Description"].ToString() + "<br></br> <br></br>";
                         miCadena += "<strong>Porcentaje por meta:</strong> " + plan3["Porcentaje"].ToString() + "% <br></br> <br></br>";
-                        //PLAN 4
+                        //SEGUIMIENTOS 2
                         var collection4 = mi_db.GetCollection<BsonDocument>("Seguimientos2");
                         var filter4 = Builders<BsonDocument>.Filter.Eq("Plan3Id", ObjectId.Parse(plan3["_id"].ToString()));
-                        List<BsonDocument> Plan4 = collection4.Find(filter4).ToList();
+                        List<BsonDocument> seguimientos2 = collection4.Find(filter4).ToList();
                         //ESTOS OBJETOS IMPRIMEN CADA PARTE INTERIOR
-                        foreach (var plan4 in Plan4)
+                        foreach (var seguimiento2 in seguimientos2)
                         {
                             miCadena += "<h1 style=\"color: #00F410;\">**********</h1>";
-                            miCadena += "<strong>Indicador:</strong> " + plan4["NameIndicador"].ToString() + "<br></br>";
-                            miCadena += "<strong>Estado de ejecucion:</strong> " + plan4["EstadoEjecucion"].ToString() + "<br></br>";
-                            miCadena += "<strong>Porcentaje de ejecución:</strong> " + plan4["Porcentaje"].ToString() + "% <br></br>";
-                            miCadena += "<strong>Avance de la meta:</strong> " + plan4["AvanceMeta"].ToString() + "<br></br>";
-                            miCadena += "<strong>Evidencia:</strong> " + plan4["Evidencia"].ToString() + "<br></br>";
-                            miCadena += "<strong>Observaciones:</strong> " + plan4["Observaciones"].ToString() + "<br></br> <br></br>";
+                            miCadena += "<strong>Indicador:</strong> " + seguimiento2["NameIndicador"].ToString() + "<br></br>";
+                            miCadena += "<strong>Estado de ejecucion:</strong> " + seguimiento2["EstadoEjecucion"].ToString() + "<br></br>";
+                            miCadena += "<strong>Porcentaje de ejecución:</strong> " + seguimiento2["Porcentaje"].ToString() + "% <br></br>";
+                            miCadena += "<strong>Avance de la meta:</strong> " + seguimiento2["AvanceMeta"].ToString() + "<br></br>";
+                            miCadena += "<strong>Evidencia:</strong> " + seguimiento2["Evidencia"].ToString() + "<br></br>";
+                            miCadena += "<strong>Observaciones:</strong> " + seguimiento2["Observaciones"].ToString() + "<br></br> <br></br>";
                         }
                     }
                     var collection5 = mi_db.GetCollection<BsonDocument>("Plan2");
@@ -302,22 +296,21 @@ namespace Proyecto.Controllers
                     var promedioPorObjetivo = y > 0 ? promedioTotalMetas / y : 0;
                     // One entry per objective. Objectives sharing a factor and characteristic are
                     // merged below.
-                    Plan2Nuevo.Add(new MiObjeto
+                    promediosObjetivos.Add(new PromedioObjetivo
                     {
                         Factor = plan2["Factor"].ToString(),
                         Llave = plan2["Caracteristica"].ToString(),
                         Valor = promedioPorObjetivo,
                     }
                     );
-                    listaTemporal2.Add(new MiObjeto2 { Llave = plan2["Factor"].ToString(), ListaCaracteristicas = listaTemporal });
+                    listaTemporal2.Add(new CaracteristicasFactor { Llave = plan2["Factor"].ToString(), ListaCaracteristicas = listaTemporal });
 
-                    promedioMetas++;
                     // The average is formatted with the default double ToString, so it uses the
                     // current culture and shows no fixed number of decimals.
                     miCadena += "<h3><strong>Promedio por objetivo</strong> </h3>" + promedioPorObjetivo + "% <br></br> <br></br>";
                 }
                 List<FactorCaracteristica> listaTemporal3 = new List<FactorCaracteristica>();
-                foreach (var item2 in Plan2Nuevo)
+                foreach (var item2 in promediosObjetivos)
                 {
                     // The key is the pair of Factor and Caracteristica. The same characteristic
                     // under two factors makes two separate entries.
@@ -331,7 +324,7 @@ namespace Proyecto.Controllers
                     else
                     {
                         // Si existe, se promedian todos los valores de esa característica
-                        elementoExistente.Promedio = Plan2Nuevo.Where(o => o.Factor == item2.Factor && o.Llave == item2.Llave).Average(o => o.Valor);
+                        elementoExistente.Promedio = promediosObjetivos.Where(o => o.Factor == item2.Factor && o.Llave == item2.Llave).Average(o => o.Valor);
                     }
                 }
                 // Calcular el promedio utilizando LINQ
