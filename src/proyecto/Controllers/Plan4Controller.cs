@@ -54,8 +54,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents1)
             {
-                string processId = document["Name"].ToString();
-                values1.Add(processId);
+                values1.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -71,8 +70,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents2)
             {
-                string processId = document["Name"].ToString();
-                values2.Add(processId);
+                values2.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -88,8 +86,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents3)
             {
-                string processId = document["Name"].ToString();
-                values3.Add(processId);
+                values3.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -107,13 +104,13 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(IFormCollection collection)
         {
-            string? id = (string?)TempData.Peek("idSeleccionado");
-            var id2 = ObjectId.Parse(id);
+            string? idSeleccionado = (string?)TempData.Peek("idSeleccionado");
+            var plan3Id = ObjectId.Parse(idSeleccionado);
             try
             {
                 Plan4 p = new Plan4
                 {
-                    Plan3Id = id2,
+                    Plan3Id = plan3Id,
                     TipoIndicador = collection["TipoIndicador"],
                     Indicador = collection["Indicador"],
                     Accion = collection["Accion"],
@@ -124,7 +121,7 @@ namespace Proyecto.Controllers
                     Lider = collection["Lider"],
                 };
                 db.InsertPlan4(p);
-                return RedirectToAction(nameof(Index), "Plan4", new { id = id });
+                return RedirectToAction(nameof(Index), "Plan4", new { id = idSeleccionado });
             }
             catch
             {
@@ -147,8 +144,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents1)
             {
-                string processId = document["Name"].ToString();
-                values1.Add(processId);
+                values1.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -164,8 +160,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents2)
             {
-                string processId = document["Name"].ToString();
-                values2.Add(processId);
+                values2.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -181,8 +176,7 @@ namespace Proyecto.Controllers
 
             foreach (var document in documents3)
             {
-                string processId = document["Name"].ToString();
-                values3.Add(processId);
+                values3.Add(document["Name"].ToString());
             }
 
             // Crear un SelectList con los valores obtenidos
@@ -199,14 +193,14 @@ namespace Proyecto.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit(string id, IFormCollection collection)
         {
-            string? id2 = (string?)TempData.Peek("idSeleccionado");
-            var id3 = ObjectId.Parse(id2);
+            string? idSeleccionado = (string?)TempData.Peek("idSeleccionado");
+            var plan3Id = ObjectId.Parse(idSeleccionado);
             try
             {
                 Plan4 p = new Plan4
                 {
                     Id = new ObjectId(id),
-                    Plan3Id = id3,
+                    Plan3Id = plan3Id,
                     TipoIndicador = collection["TipoIndicador"],
                     Indicador = collection["Indicador"],
                     Accion = collection["Accion"],
@@ -217,7 +211,7 @@ namespace Proyecto.Controllers
                     Lider = collection["Lider"],
                 };
                 db.UpdatePlan4(p);
-                return RedirectToAction(nameof(Index), "Plan4", new { id = id2 });
+                return RedirectToAction(nameof(Index), "Plan4", new { id = idSeleccionado });
             }
             catch
             {
@@ -239,10 +233,10 @@ namespace Proyecto.Controllers
         {
             try
             {
-                string? id2 = (string?)TempData.Peek("idSeleccionado");
-                var id3 = ObjectId.Parse(id2);
+                string? idSeleccionado = (string?)TempData.Peek("idSeleccionado");
+                var plan3Id = ObjectId.Parse(idSeleccionado);
                 db.DeletePlan4(id);
-                return RedirectToAction(nameof(Index), "Plan4", new { id = id2 });
+                return RedirectToAction(nameof(Index), "Plan4", new { id = idSeleccionado });
             }
             catch
             {
